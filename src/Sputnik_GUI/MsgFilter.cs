@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using bsn.GoldParser.Parser;
+
+namespace Sputnik
+{
+    public class MsgFilter : IMessageFilter
+    {
+        public IntPtr HWnd;
+        public List<Computable> Decls;
+        public STACK MyStack;
+        public ReturnStruct MyRs;
+        public Boolean BDisposed;
+        public SV ParamSv;
+        public readonly object MyLock = new object();
+
+        public MsgFilter(STACK mystack, IntPtr hWnd, List<Computable> decls, SV paramSv)
+        {
+            lock (MyLock)
+            {
+                HWnd = hWnd;
+                Decls = decls;
+
+                MyStack = new STACK(mystack.MySputnik, mystack.MyInterp, true);
+
+                MyRs = new ReturnStruct()
+                {
+                    Flag = ReturnFlag.RF_NORMAL,
+                    MyThread = "",
+                    Sv = new SV(),
+                    Breaks = 0
+                };
+                BDisposed = false;
+
+                ParamSv = paramSv;
+            }
+        }
+
+        public void Dispose()
+        {
+            if (BDisposed)
+                return;
+            BDisposed = true;
+
+            MyRs.Sv.ReInit();
+            MyRs.Sv.Dispose();
+            MyStack.Dispose();
+            Decls.Clear();
+            Decls = null;
+        }
+
+        public Boolean PreFilterMessage(ref Message m)
+        {
+            lock(MyLock) 
+            {
+                if (!BDisposed && m.HWnd == HWnd)
+                {
+                    MyRs.Sv.SetValueStringRef("");
+
+                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "hwnd", new SV(m.HWnd), OperatorType.OP_EQ, MyStack);
+                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "lparam", new SV(m.LParam), OperatorType.OP_EQ, MyStack);
+                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "wparam", new SV(m.WParam), OperatorType.OP_EQ, MyStack);
+                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "msg", new SV((long)m.Msg), OperatorType.OP_EQ, MyStack);
+
+                    if (ParamSv != null)
+                        VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "param", ParamSv, OperatorType.OP_EQ, MyStack);
+
+                    MyRs.Breaks = 0;
+                    MyRs.Flag = ReturnFlag.RF_NORMAL;
+                    MyStack.ResetException();
+                    MyStack.ExecuteDecls(MyRs, Decls);
+                    if ((int)MyRs.Sv > 0)
+                    {
+                        MyStack.ResetException();
+                        Application.RemoveMessageFilter(this);
+                        Dispose();
+                    }
+                }
+                return false;
+            }
+        }
+    }
+}

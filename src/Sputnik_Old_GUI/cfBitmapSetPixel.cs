@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using bsn.GoldParser.Parser;
+using System.Drawing;
+
+namespace Sputnik
+{
+    public class cfBitmapSetPixel : COREFunction
+    {
+        public override String Name
+        {
+            get
+            {
+                return "bitmapsetpixel";
+            }
+        }
+
+        public override void Call(ReturnStruct rs,
+            List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken)
+        {
+            if (Params.Count != 4)
+            {
+                rs.Sv.SetValueBool(false);
+                mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() requires 4 params");
+                return;
+            }
+
+            SV ctrlVar = Params[0].GetSv(paramStack);
+            int x = (int)Params[1].GetSv(paramStack);
+            int y = (int)Params[2].GetSv(paramStack);
+            int colour = (int)Params[3].GetSv(paramStack);
+
+            // Change from Sputnik RGB format to .NET BGR format - V.V. IMPORTANT
+            int col = colour;
+            int icol = ((col & 0xFF) << 16) | (col & 0xFF00)
+                     | ((col & 0xFF0000) >> 16);
+
+            Color c = ColorTranslator.FromOle(icol);
+
+            if (ctrlVar.DataType() != SvType.Object)
+            {
+                rs.Sv.SetValueBool(false);
+                return;
+            }
+            OV ov = ctrlVar.GetObject();
+            object obj = ov.Object();
+            Bitmap ctrl = obj as Bitmap;
+            if (ctrl == null)
+            {
+                rs.Sv.SetValueBool(false);
+                return;
+            }
+
+            ctrl.SetPixel(x, y, c);
+            rs.Sv.SetValueBool(true);
+            return;
+        }
+    }
+}

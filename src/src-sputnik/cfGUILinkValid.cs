@@ -1,0 +1,40 @@
+using bsn.GoldParser.Parser;
+using System;
+using System.Collections.Generic;
+
+namespace Sputnik
+{
+    public class cfGUILinkValid : COREFunction
+    {
+        public override string Name
+        {
+            get { return "guilinkvalid"; }
+        }
+
+        public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken)
+        {
+            if (Params.Count != 2)
+            {
+                rs.Sv.SetValueBool(false);
+                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 2 params");
+            }
+            else
+            {
+                SV paramSV = Params[0].GetSv(paramStack);
+                OV paramOV = paramSV.GetObject();
+
+                if (paramSV.DataType() == SvType.DT_OBJECT && paramOV.IsGuiObject())
+                {
+                    GuiObject thisObject = paramOV.GetGuiObject();
+                    string paramLinkType = ((string)Params[1].GetSv(paramStack));
+
+                    rs.Sv.SetValueBool(thisObject.IsLinkValid(paramLinkType.ToLower()));
+                }
+                else
+                {
+                    rs.Sv.SetValueBool(false);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using bsn.GoldParser.Parser;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Sputnik
+{
+    public class cfGUIMDIParent : COREFunction
+    {
+        public override string Name
+        {
+            get { return "guimdiparent"; }
+        }
+
+        public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken)
+        {
+            if (Params.Count != 2)
+            {
+                rs.Sv.SetValueBool(false);
+                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 2 params");
+            }
+            else
+            {
+                SV paramSV = Params[0].GetSv(paramStack);
+                SV obj1SV = Params[1].GetSv(paramStack);
+
+                if (paramSV.DataType() == SvType.DT_OBJECT && paramSV.GetObject().IsGuiObject())
+                {
+                    GuiObject guiObj = paramSV.GetObject().GetGuiObject();
+                    switch (guiObj.Type())
+                    {
+                        case GuiObjectType.Window:
+                            SpkWindow cCForm1 = (SpkWindow)guiObj.MyObj;
+                            if (obj1SV.DataType() == SvType.DT_OBJECT && obj1SV.GetObject().IsGuiObject())
+                            {
+                                GuiObject guiObj1 = obj1SV.GetObject().GetGuiObject();
+                                switch (guiObj1.Type())
+                                {
+                                    case GuiObjectType.Window:
+                                        SpkWindow cCForm2 = (SpkWindow)guiObj1.MyObj;
+
+                                        cCForm1.MdiParent = cCForm2;
+                                        rs.Sv.SetValueBool(true);
+                                        break;
+
+                                    default:
+                                        {
+                                            rs.Sv.SetValueBool(false);
+                                            mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI WINDOW found on variable");
+                                        }
+                                        break;
+                                }
+                            }
+                            else
+                            {
+                                rs.Sv.SetValueBool(false);
+                                mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                            }
+                            break;
+
+                        default:
+                            {
+                                rs.Sv.SetValueBool(false);
+                                mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI WINDOW found on variable");
+                            }
+                            break;
+                    }
+                }
+                else
+                {
+                    rs.Sv.SetValueBool(false);
+                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using bsn.GoldParser.Parser;
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace Sputnik
+{
+    public class cfGUIShowCaret : COREFunction
+    {
+        public override string Name
+        {
+            get { return "guishowcaret"; }
+        }
+
+        [DllImport("user32.dll")]
+        public static extern bool ShowCaret(IntPtr hWnd);
+
+        public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken)
+        {
+            if (Params.Count != 1)
+            {
+                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 1 param");
+            }
+            else
+            {
+                SV paramSV = Params[0].GetSv(paramStack);
+
+                OV objV = paramSV.GetObject();
+
+                if (paramSV.DataType() == SvType.DT_OBJECT && objV.IsGuiObject())
+                {
+                    GuiObject guiObj = objV.GetGuiObject();
+                    object thisObj = guiObj.MyObj;
+
+                    if (thisObj is System.Windows.Forms.Control)
+                    {
+                        ShowCaret((thisObj as System.Windows.Forms.Control).Handle);
+                    }
+                    else
+                    {
+                        mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() control type '" + thisObj.GetType().Name + "' is not compatible");
+                    }
+                }
+                else
+                {
+                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                }
+            }
+        }
+
+    }
+}

@@ -1,0 +1,56 @@
+using bsn.GoldParser.Parser;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Sputnik
+{
+    public class cfGUIStatus : COREFunction
+    {
+        public override string Name
+        {
+            get { return "guistatus"; }
+        }
+
+        public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken)
+        {
+            if (Params.Count != 1)
+            {
+                rs.Sv.SetValueBool(false);
+                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 1 param");
+            }
+            else
+            {
+                SV paramSV = Params[0].GetSv(paramStack);
+
+                if (paramSV.DataType() == SvType.DT_OBJECT && paramSV.GetObject().IsGuiObject())
+                {
+                    GuiObject guiObj = paramSV.GetObject().GetGuiObject();
+                    switch (guiObj.Type())
+                    {
+                        case GuiObjectType.Window:
+                            SpkWindow cCForm1 = guiObj.MyObj as SpkWindow;
+                            if (cCForm1 != null)
+                            {
+                                rs.Sv.SetValueBool(cCForm1.BLoaded);
+                            }
+                            else
+                            {
+                                rs.Sv.SetValueBool(false);
+                            }
+                            break;
+                        default:
+                            {
+                                rs.Sv.SetValueBool(false);
+                            }
+                            break;
+                    }
+                }
+                else
+                {
+                    rs.Sv.SetValueBool(false);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using bsn.GoldParser.Parser;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Sputnik
+{
+    public class cfGUIWndProc : COREFunction
+    {
+        public static long GuiWndProcCalls = 0;
+
+        public override string Name
+        {
+            get { return "guiwndproc"; }
+        }
+
+        public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken)
+        {
+            if (Params.Count != 2 && Params.Count != 3)
+            {
+                rs.Sv.SetValueBool(false);
+                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 2 or 3 params");
+            }
+            else
+            {
+                SV paramSV = Params[0].GetSv(paramStack); 
+                
+                if (paramSV.DataType() == SvType.DT_OBJECT && paramSV.GetObject().IsGuiObject())
+                {
+                    GuiObject guiObj = paramSV.GetObject().GetGuiObject();
+                    switch (guiObj.Type())
+                    {
+                        case GuiObjectType.Window:
+                            SpkWindow cCForm1 = (SpkWindow)guiObj.MyObj;
+
+                            GuiWndProcCalls++;                          
+                            Start cs = mystack.MySputnik.P.Parse("(GUIWndProc " + GuiWndProcCalls + ")", (string)Params[1].GetSv(paramStack), false);
+                            if (cs != null)
+                            {
+                                cCForm1.MyRs = new ReturnStruct();
+                                cCForm1.MyRs.Breaks = 0;
+                                cCForm1.MyRs.Sv = new SV();
+                                cCForm1.MyStack = new STACK(mystack.MySputnik, mystack.MyInterp, true);
+                                cCForm1.WndProcDecls = cs.Decls.DeclList;
+                                if (Params.Count == 3)
+                                {
+                                    cCForm1.UseWndProcParam = true;
+                                    cCForm1.WndProcParam = new SV(Params[2].GetSv(paramStack), false);
+                                }
+
+                                cCForm1.UseWndProcDecls = true;
+
+                                rs.Sv.SetValueBool(true);
+                            }
+                            else
+                            {
+                                rs.Sv.SetValueBool(false);
+                                mystack.ThrowException(myToken, isXX.ERR_PARSE_FAILED, "Failed to parse source in GUIWndProc " + GuiWndProcCalls + ")");
+                            }
+                            break;
+
+                        default:
+                            {
+                                rs.Sv.SetValueBool(false);
+                                mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI WINDOW found on variable");
+                            }
+                            break;
+                    }
+                }
+                else
+                {
+                    rs.Sv.SetValueBool(false);
+                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                }
+            }
+        }
+   }
+}
