@@ -38,7 +38,7 @@ namespace Sputnik
                     if (param1.DataType() == SvType.Object)
                     {
                         OV ov = param1.GetObject();
-                        object obj = ov.Object();
+                        object obj = ov.IsGuiObject() ? ov.GetGuiObject().MyObj : ov.Object();
                         if (obj is Font)
                         {
                             d.Font = (Font)obj;

@@ -253,7 +253,8 @@ namespace Sputnik
             lock (_myLock)
             {
                 for (int i = 0; i < 37; i++)
-                    return DoesLinkExist((GuiLinkType)i);
+                    if (((GuiLinkType)i).ToString().ToLower() == linkType)
+                        return DoesLinkExist((GuiLinkType)i);
 
                 return false;
             }
@@ -505,6 +506,26 @@ namespace Sputnik
                                     {
                                         (MyObj as ListBox).SelectedIndexChanged += new EventHandler(LinkSelectedIndexChanged);
                                         SetLinkCode(GuiLinkType.SelectedIndexChanged, linkCode, linkThis, mystack);
+                                        return true;
+                                    }
+                                default: break;
+                            }
+                        }
+                        break;
+                    case "selectedvaluechanged":
+                        {
+                            switch (_vType)
+                            {
+                                case GuiObjectType.ComboBox:
+                                    {
+                                        (MyObj as ComboBox).SelectedValueChanged += new EventHandler(LinkSelectedValueChanged);
+                                        SetLinkCode(GuiLinkType.SelectedValueChanged, linkCode, linkThis, mystack);
+                                        return true;
+                                    }
+                                case GuiObjectType.Listbox:
+                                    {
+                                        (MyObj as ListBox).SelectedValueChanged += new EventHandler(LinkSelectedValueChanged);
+                                        SetLinkCode(GuiLinkType.SelectedValueChanged, linkCode, linkThis, mystack);
                                         return true;
                                     }
                                 default: break;
@@ -835,6 +856,11 @@ namespace Sputnik
         void LinkSelectedIndexChanged(object sender, EventArgs e)
         {
             DoLink(sender, e, GuiLinkType.SelectedIndexChanged);
+        }
+
+        void LinkSelectedValueChanged(object sender, EventArgs e)
+        {
+            DoLink(sender, e, GuiLinkType.SelectedValueChanged);
         }
 
         void LinkTick(object sender, EventArgs e)

@@ -1,0 +1,43 @@
+namespace Sputnik
+{
+    public enum GuiLinkType
+    {
+        Shown,
+        Load,
+        Activated,
+        Deactivate,
+        FormClosed,
+        FormClosing,
+        TextChanged,
+        SelectionChanged,
+        SelectedIndexChanged,
+        Tick,
+        CellBeginEdit,
+        CellEndEdit,
+        DeletingRow,
+        DeletedRow,
+        CheckedChanged,
+        CheckStateChanged,
+        DoubleClick,
+        Resize,
+        Paint,
+        Click,
+        MouseUp,
+        MouseDown,
+        MouseMove,
+        MouseClick,
+        MouseWheel,
+        MouseLeave,
+        MouseEnter,
+        MouseHover,
+        MouseDoubleClick,
+        KeyUp,
+        KeyDown,
+        KeyPress,
+        GotFocus,
+        LostFocus,
+        Enter,
+        Leave,
+        SelectedValueChanged
+    }
+}

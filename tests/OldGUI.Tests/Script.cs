@@ -1,0 +1,50 @@
+using System;
+using System.Windows.Forms;
+using Sputnik;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace OldGUI.Tests
+{
+    // Runs scripts through the plug-in as the example loads it; disposing it disposes the script's windows.
+    public class Script : IDisposable
+    {
+        public readonly Sputnik.Sputnik Spk = Example.Program.Host();
+        public ReturnStruct Rs = new ReturnStruct() { Sv = new SV() };
+        public STACK Stack;
+
+        public Script(string code)
+        {
+            Run(code);
+        }
+
+        public void Run(string code)
+        {
+            Stack = Example.Program.Run(Spk, "test", code, Rs);
+            Application.DoEvents();
+        }
+
+        public string Error
+        {
+            get { return Stack.ExceptionTriggered ? Stack.ExceptionMsg : null; }
+        }
+
+        public SV this[string name]
+        {
+            get { return Spk.Globals[name]; }
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)this[name].GetObject().GetGuiObject().MyObj;
+        }
+
+        public void Dispose()
+        {
+            foreach (SV sv in Spk.Globals.Values)
+                if (sv.DataType() == SvType.OBJECT && sv.GetObject().IsGuiObject() && sv.GetObject().GetGuiObject().Type() == GuiObjectType.Window)
+                    sv.GetObject().GetGuiObject().Dispose();
+        }
+    }
+}
