@@ -336,47 +336,26 @@ namespace OldGUI.Tests
                     "guicodebox($cb, 'goleftbracket', '(');", "guicodebox() [goleftbracket] requires 4 params",
                     "guicodebox($cb, 'bogus');", "guicodebox() could not get prop 'bogus'",
                 };
-                for (int i = 0; i < codeAndError.Length; i += 2)
-                {
-                    s.Run(codeAndError[i]);
-                    Assert.Equal(codeAndError[i + 1], s.Error);
-                }
+                s.AssertErrors(codeAndError);
             }
         }
 
         // Saves the next file dialog that opens as path with the file type at typeIndex
         private static Timer SaveNextFile(string path, int typeIndex)
         {
-            var timer = new Timer() { Interval = 50 };
-            timer.Tick += (sender, e) =>
+            return Script.OnNextDialog(dialog =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (dialog == null)
-                    return;
-                timer.Stop();
                 ComboBox[] boxes = dialog.Controls.OfType<ComboBox>().ToArray();
                 boxes.First(b => b.Items.Count > 0 && b.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = typeIndex;
                 boxes.First(b => b.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
                 dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-            };
-            timer.Start();
-            return timer;
+            });
         }
 
         // Closes the next modal dialog that opens with result; disposing the timer stops it waiting
         private static Timer CloseNextDialog(DialogResult result)
         {
-            var timer = new Timer() { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                dialog.DialogResult = result;
-            };
-            timer.Start();
-            return timer;
+            return Script.OnNextDialog(dialog => dialog.DialogResult = result);
         }
 
         // Types c into the box as a key press does (WM_CHAR)

@@ -411,7 +411,7 @@ namespace OldGUI.Tests
             using (var s = new Script(AllControls))
             {
                 Assert.Null(s.Error);
-                AssertErrors(s,
+                s.AssertErrors(
                     "guirichtextbox($rtb);", "guirichtextbox() requires at least 2 params",
                     "guirichtextbox($rtb, 'text', 1, 2);", "guirichtextbox() [text] requires 2 or 3 params",
                     "guirichtextbox($rtb, 'getlinefromcharindex');", "guirichtextbox() [getlinefromcharindex] requires 3 params",
@@ -453,7 +453,7 @@ namespace OldGUI.Tests
         {
             using (var s = new Script(AllControls))
             {
-                AssertErrors(s,
+                s.AssertErrors(
                     "guirichtextbox($lb, 'text');", "guirichtextbox() No GUI Object (Or GUI RichTextBox) found on variable",
                     "guilistbox($cb, 'getitems');", "guilistbox() No GUI Object (Or GUI ListBox) found on variable",
                     "guicombobox($lb, 'getitems');", "guicombobox() No GUI Object (Or GUI ComboBox) found on variable",
@@ -488,8 +488,8 @@ namespace OldGUI.Tests
             using (var s = new Script(AllControls))
             {
                 foreach (string call in new[] { "guirichtextbox($rtb", "guilistbox($lb", "guicombobox($cb", "guidatagrid($dg", "guitabsheet($ts", "guitimer($t", "guicheckbox($c", "guiradiobutton($r", "guihotkeybox($hk", "guipicturebox($pb", "guiprogressbar($pr" })
-                    AssertErrors(s, call + ", 'bogus');", call.Substring(0, call.IndexOf('(')) + "() could not get prop 'bogus'");
-                AssertErrors(s,
+                    s.AssertErrors(call + ", 'bogus');", call.Substring(0, call.IndexOf('(')) + "() could not get prop 'bogus'");
+                s.AssertErrors(
                     "guicombobox($cb, 'dropdownstyle', 'fancy');", "guicombobox() [dropdownstyle] style 'fancy' is invalid",
                     "guidatagrid($dg, 'addrow', array('1'));", "guidatagrid() [addrow] param is invalid it must an array of same size as the columns",
                     "guidatagrid($dg, 'insertrow', 5, array('1', '2'));", "guidatagrid() [5] insert at location is invalid",
@@ -501,29 +501,10 @@ namespace OldGUI.Tests
             }
         }
 
-        private static void AssertErrors(Script s, params string[] codeAndError)
-        {
-            for (int i = 0; i < codeAndError.Length; i += 2)
-            {
-                s.Run(codeAndError[i]);
-                Assert.Equal(codeAndError[i + 1], s.Error);
-            }
-        }
-
         // Clicks the button on the next modal dialog that opens; disposing the timer stops it waiting.
         private static Timer ClickOnNextDialog(string button)
         {
-            var timer = new Timer() { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                Descendants(dialog).OfType<Button>().First(b => b.Text == button).PerformClick();
-            };
-            timer.Start();
-            return timer;
+            return Script.OnNextDialog(dialog => Descendants(dialog).OfType<Button>().First(b => b.Text == button).PerformClick());
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)

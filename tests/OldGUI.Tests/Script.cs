@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Sputnik;
 using Xunit;
@@ -38,6 +39,32 @@ namespace OldGUI.Tests
         public T Get<T>(string name)
         {
             return (T)this[name].GetObject().GetGuiObject().MyObj;
+        }
+
+        // Runs each piece of code in turn and checks the error it gives
+        public void AssertErrors(params string[] codeAndError)
+        {
+            for (int i = 0; i < codeAndError.Length; i += 2)
+            {
+                Run(codeAndError[i]);
+                Assert.Equal(codeAndError[i + 1], Error);
+            }
+        }
+
+        // Acts on the next modal dialog that opens; disposing the timer stops it waiting
+        public static Timer OnNextDialog(Action<Form> act)
+        {
+            var timer = new Timer() { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                act(dialog);
+            };
+            timer.Start();
+            return timer;
         }
 
         public void Dispose()
