@@ -136,7 +136,8 @@ namespace OldGUI.Tests
                 Assert.Equal(ComboBoxStyle.DropDownList, cb.DropDownStyle);
                 Assert.Equal("DropDownList", (string)s["style"]);
 
-                s.Run("guicombobox($cb, 'clear');");
+                s.Run("guicombobox($cb, 'clearselected'); $cleared = guicombobox($cb, 'selectedindex'); guicombobox($cb, 'clear');");
+                Assert.Equal(-1, s["cleared"].ToInt64());
                 Assert.Empty(cb.Items);
             }
         }
@@ -147,6 +148,7 @@ namespace OldGUI.Tests
             using (var s = new Script(@"
                 $win = guicreate('window', 'Grid');
                 $dg = guicreate('datagrid', $win);
+                $none = guidatagrid($dg, 'rows');
                 guidatagrid($dg, 'setcolumns', array('name', 'age'));
                 guidatagrid($dg, 'addcolumn', 'town');
                 $twice = guidatagrid($dg, 'addcolumn', 'town');
@@ -170,6 +172,7 @@ namespace OldGUI.Tests
                 Assert.False(s["past"].ToBool());
                 Assert.Equal("leeds", (string)s["cell"]);
                 Assert.Equal("[id, name, age, town]", (string)s["columns"]);
+                Assert.Equal(0, s["none"].ToInt64());
                 Assert.Equal(3, s["rows"].ToInt64());
                 Assert.Equal(new[] { "name", "town" }, dg.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
                 Assert.Equal("ann", dg.Rows[0].Cells[0].Value);
@@ -178,10 +181,11 @@ namespace OldGUI.Tests
 
                 dg.ClearSelection();
                 dg.Rows[1].Selected = true;
-                s.Run("$cells = guidatagrid($dg, 'getselectedcells'); $sel = guidatagrid($dg, 'getselectedrows'); guidatagrid($dg, 'clear');");
+                s.Run("$cells = guidatagrid($dg, 'getselectedcells'); $sel = guidatagrid($dg, 'getselectedrows'); guidatagrid($dg, 'clear'); $cleared = guidatagrid($dg, 'rows');");
                 Assert.Equal("[[0, 1], [1, 1]]", (string)s["cells"]);
                 Assert.Equal("[1]", (string)s["sel"]);
                 Assert.Empty(dg.Columns);
+                Assert.Equal(0, s["cleared"].ToInt64());
             }
         }
 

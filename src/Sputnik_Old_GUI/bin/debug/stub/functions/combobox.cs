@@ -381,6 +381,7 @@ namespace Sputnik
 
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
+                        tb2.SelectedIndex = -1;
                         rs.Sv.SetValueBool(true);
                     }
                     return;

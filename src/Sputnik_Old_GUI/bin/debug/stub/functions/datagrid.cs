@@ -345,7 +345,7 @@ namespace Sputnik
                         var dg = (DataGridView)gui_obj.MyObj;
 
                         int max = dg.Rows.Count;
-                        if (dg.AllowUserToAddRows) max = dg.Rows.Count - 1;
+                        if (dg.AllowUserToAddRows && dg.NewRowIndex >= 0) max = dg.Rows.Count - 1;
 
                         rs.Sv.SetValueInt64((long)max);
                     }
