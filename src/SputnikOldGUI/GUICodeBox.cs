@@ -61,7 +61,7 @@ namespace Sputnik {
                             var selectedBrush = new FastColoredTextBoxNS.MarkerStyle(new SolidBrush(Color.FromArgb(40, Color.Gray)));
                             tb.AddStyle(selectedBrush);
 
-                            if (tb.Language != FastColoredTextBoxNS.Language.SPK) {
+                            if (tb.Language != eLang) {
                                 tb.Language = eLang;
                                 tb.ToolTipNeeded -= SpkAutoComplete.OnToolTipNeeded;
                                 if (tb.Language == FastColoredTextBoxNS.Language.SPK) {
@@ -286,6 +286,7 @@ namespace Sputnik {
                             } else {
                                 rs.Sv.SetValueBool(false);
                             }
+                            form.Dispose();
                             return;
                         default:
                             mystack.ThrowException(myToken, StackErrors.ArgumentException,
@@ -432,6 +433,7 @@ namespace Sputnik {
                             } else {
                                 rs.Sv.SetValueBool(false);
                             }
+                            dlg.Dispose();
                             return;
                         default:
                             mystack.ThrowException(myToken, StackErrors.ArgumentException,
@@ -462,6 +464,7 @@ namespace Sputnik {
                             } else {
                                 rs.Sv.SetValueBool(false);
                             }
+                            dlg.Dispose();
                             return;
                         default:
                             mystack.ThrowException(myToken, StackErrors.ArgumentException,

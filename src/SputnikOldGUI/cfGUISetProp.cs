@@ -88,7 +88,9 @@ namespace Sputnik
 				{
 					GuiObject shad = OvExtender.GetGuiObject(value.GetObject());
 					if (shad.Type() == GuiObjectType.Font) prop.SetValue(a, shad.MyObj, null);
+					else return false;
 				}
+				else return false;
 			}
 			else if (prop.PropertyType == typeof(ContextMenu))
 			{

@@ -27,7 +27,7 @@ namespace Sputnik
                 if (OvExtender.IsGuiObject(ov))
                     rs.Sv.SetValueInt64((long)(int)((GuiObject)(ov.Object())).Type());
                 else
-                    return;
+                    rs.Sv.SetValueInt64(-1);
             }
             else
             {

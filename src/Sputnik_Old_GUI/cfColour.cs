@@ -42,6 +42,7 @@ namespace Sputnik
         {
             switch (xCol.ToLower())
             {
+                case "aliceblue": newColour = Color.AliceBlue; break;
                 case "antiquewhite": newColour = Color.AntiqueWhite; break;
                 case "aqua": newColour = Color.Aqua; break;
                 case "aquamarine": newColour = Color.Aquamarine; break;

@@ -24,9 +24,9 @@ namespace Sputnik
                 mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() requires 0 params");
                 return;
             }
+            ColorDialog d = new ColorDialog();
             try
             {
-                ColorDialog d = new ColorDialog();
 
                 d.AllowFullOpen = true;
                 d.ShowHelp = true;
@@ -48,6 +48,10 @@ namespace Sputnik
             catch
             {
                 rs.Sv.SetValueNull();
+            }
+            finally
+            {
+                d.Dispose();
             }
         }
     }

@@ -29,9 +29,9 @@ namespace Sputnik
                 return;
             }
 
+            FontDialog d = new FontDialog();
             try
             {
-                FontDialog d = new FontDialog();
                 if (Params.Count == 1)
                 {
                     SV param1 = Params[0].GetSv(paramStack);
@@ -66,9 +66,13 @@ namespace Sputnik
                 array.Push(new SV(d.Font.Strikeout));
                 array.Push(new SV(d.Font.Underline));
             }
-            catch
+            catch (Exception err)
             {
-                return;
+                mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() failed (" + err.Message + ")");
+            }
+            finally
+            {
+                d.Dispose();
             }
         }
     }

@@ -33,7 +33,7 @@ namespace Sputnik {
                                                     case "multiextended": GOLb.SelectionMode = SelectionMode.MultiExtended; break;
                                                     default: GOLb.SelectionMode = SelectionMode.None; break;
                                                 }
-                                            } else GOLb.SelectionMode = (SelectionMode)Params[2].GetSv(paramStack).ToInt32(false);
+                                            } else try { GOLb.SelectionMode = (SelectionMode)Params[2].GetSv(paramStack).ToInt32(false); } catch { rs.Sv.SetValueBool(false); return; }
                                             rs.Sv.SetValueBool(true);
                                             return;
                                         }
@@ -128,9 +128,9 @@ namespace Sputnik {
                                 switch (Params.Count) {
                                     case 3: {
                                             rs.Sv.SetValueBool(true);
-                                            GOLb.Items.Clear();
                                             SV itemsSv = Params[2].GetSv(paramStack);
                                             if (itemsSv.DataType() != SvType.ARRAY) { mystack.ThrowException(myToken, StackErrors.ErrBadOperator, this.Name + "() [" + prop + "] requires an array"); return; }
+                                            GOLb.Items.Clear();
                                             AV itemsAv = itemsSv.GetArray();
                                             foreach (KeyValuePair<string, SV> item in itemsAv.GetHash()) {
                                                 if (!item.Value.IsDisposed()) GOLb.Items.Add((string)item.Value);

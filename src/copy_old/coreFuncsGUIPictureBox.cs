@@ -67,7 +67,7 @@ namespace Sputnik {
                         case "clear": {
                                 switch (Params.Count) {
                                     case 2: {
-                                            rs.Sv.SetValueBool(false);
+                                            rs.Sv.SetValueBool(true);
                                             PictureBox PBx = (PictureBox)GOb.MyObj;
                                             PBx.Image = null;
                                             return;

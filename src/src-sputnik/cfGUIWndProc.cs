@@ -47,6 +47,7 @@ namespace Sputnik
                                     cCForm1.UseWndProcParam = true;
                                     cCForm1.WndProcParam = new SV(Params[2].GetSv(paramStack), false);
                                 }
+                                else cCForm1.UseWndProcParam = false;
 
                                 cCForm1.UseWndProcDecls = true;
 

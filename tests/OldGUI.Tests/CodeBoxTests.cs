@@ -224,7 +224,7 @@ namespace OldGUI.Tests
         {
             using (var s = new Script(Box + @"
                 $spk = guicodebox($cb, 'lang', @langspk);
-                $again = guicodebox($cb, 'lang', @langcsharp);
+                $again = guicodebox($cb, 'lang', @langspk);
                 $lang = guicodebox($cb, 'lang');
                 guicodebox($cb, 'highlightingrangetype', @hrtvisiblerange);
                 $hrt = guicodebox($cb, 'highlightingrangetype');
@@ -275,6 +275,10 @@ namespace OldGUI.Tests
                 using (CloseNextDialog(DialogResult.Cancel))
                     s.Run("$hotkeys = guicodebox($cb, 'showhotkeys');");
                 Assert.False(s["hotkeys"].ToBool());
+
+                s.Run("$other = guicodebox($cb, 'lang', @langcsharp); $lang = guicodebox($cb, 'lang');");
+                Assert.True(s["other"].ToBool());
+                Assert.Equal(1, s["lang"].ToInt64());
             }
         }
 

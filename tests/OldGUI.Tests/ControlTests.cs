@@ -47,6 +47,10 @@ namespace OldGUI.Tests
                 // Mono's RTF reader ends the text with a paragraph mark
                 Assert.Equal("line one\nLINE two\nline three", rtb.Text.TrimEnd('\n'));
                 Assert.Equal(rtb.Text, (string)s["text"]);
+
+                s.Run("guirichtextbox($rtb, 'text', ''); $emptyLine = guirichtextbox($rtb, 'getlinetextfromcharindex', 0);");
+                Assert.Null(s.Error);
+                Assert.Equal("", (string)s["emptyLine"]);
             }
         }
 

@@ -99,13 +99,18 @@ namespace OldGUI.Tests
             using (var s = new Script(@"
                 $win = guicreate('window', 'Errors');
                 $button = guicreate('button', $win, 'Go');
+                $timer = guicreate('timer', $win, 50);
                 $tickValid = guilinkvalid($button, 'tick');
+                $resizeValid = guilinkvalid($timer, 'resize');
                 $notObject = guilinkvalid(1, 'click');"))
             {
                 Assert.False(s["tickValid"].ToBool());
+                Assert.False(s["resizeValid"].ToBool());
                 Assert.False(s["notObject"].ToBool());
                 s.Run("guilink($button, 'tick', '$x = 1;');");
                 Assert.Equal("guilink() Link 'tick' is invalid on object type 'Button'", s.Error);
+                s.Run("guilink($timer, 'resize', '$x = 1;');");
+                Assert.Equal("guilink() Link 'resize' is invalid on object type 'Timer'", s.Error);
                 s.Run("guilink($button, 'click', '$x = ;');");
                 Assert.Equal("guilink() Failed to parse source in link type 'Button'", s.Error);
                 s.Run("guilink('x', 'click', '$x = 1;');");
@@ -167,7 +172,9 @@ namespace OldGUI.Tests
                 guisetprop($button, 'BackColor', 255);
                 $colour = guigetprop($button, 'BackColor');
                 guisetprop($button, 'Enabled', false);
-                $props = guigetproplist($button, 'Text');"))
+                $props = guigetproplist($button, 'Text');
+                $dg = guicreate('datagrid', $win);
+                $gridProps = guigetproplist($dg, '', 0);"))
             {
                 Assert.Null(s.Error);
                 Button button = s.Get<Button>("button");
@@ -178,6 +185,7 @@ namespace OldGUI.Tests
                 Assert.Equal(255, s["colour"].ToInt64());
                 Assert.False(button.Enabled);
                 Assert.Equal("[Text, String, true, true]", (string)s["props"].GetArray().Get("0"));
+                Assert.Contains("[ColumnCount, Int32, true, true]", (string)s["gridProps"]);
 
                 s.Run("guigetprop($button, 'NoSuchProp');");
                 Assert.Equal("guigetprop() could not get prop 'NoSuchProp'", s.Error);

@@ -68,7 +68,7 @@ namespace Sputnik
                         {
                             case 0:
                                 {
-                                    var value = prop.GetValue(thisObj, BindingFlags.GetProperty, null, null, null);
+                                    var value = GetValueOrNull(prop, thisObj);
                                     if (!IsObjectSputnikCompatible(value))
                                     {
                                         continue;
@@ -77,7 +77,7 @@ namespace Sputnik
                                 }
                             case 1:
                                 {
-                                    var value = prop.GetValue(thisObj, BindingFlags.GetProperty, null, null, null);
+                                    var value = GetValueOrNull(prop, thisObj);
                                     if (IsObjectSputnikCompatible(value))
                                     {
                                         continue;
@@ -108,12 +108,30 @@ namespace Sputnik
             }
         }
 
+        // The value of a property, or null where it can't be read (write-only, indexed or a getter that throws)
+        private static object GetValueOrNull(PropertyInfo prop, object obj)
+        {
+            if (!prop.CanRead || prop.GetIndexParameters().Length > 0)
+                return null;
+            try
+            {
+                return prop.GetValue(obj, BindingFlags.GetProperty, null, null, null);
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
         public static bool IsObjectSputnikCompatible(object value)
         {
             if (value is IntPtr) return true;
             if (value is UIntPtr) return true;
             if (value is CheckState) return true;
             if (value is Color) return true;
+            if (value is Font) return true;
+            if (value is AnchorStyles) return true;
+            if (value is Keys) return true;
             if (value is bool) return true;
             if (value is char) return true;
             if (value is byte) return true;

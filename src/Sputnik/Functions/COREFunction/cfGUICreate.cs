@@ -92,7 +92,7 @@ namespace Sputnik
                             case 3: guish.FormBorderStyle = FormBorderStyle.FixedDialog; break;
                             case 4: guish.FormBorderStyle = FormBorderStyle.Sizable; break;
                             case 5: guish.FormBorderStyle = FormBorderStyle.FixedToolWindow; break;
-                            case 6: guish.FormBorderStyle = FormBorderStyle.FixedToolWindow; break;
+                            case 6: guish.FormBorderStyle = FormBorderStyle.SizableToolWindow; break;
                             default: guish.FormBorderStyle = FormBorderStyle.Sizable; break;
                         }
                         int screenWidth = Screen.PrimaryScreen.Bounds.Width;

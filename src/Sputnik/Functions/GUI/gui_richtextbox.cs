@@ -242,7 +242,8 @@ namespace Sputnik
                             if (Params.Count == 3)
                             {
                                 Int32 index = (Int32)Params[2].GetSv(paramStack);
-                                rs.Sv.SetValueStringRef(rtb.Lines[rtb.GetLineFromCharIndex(index)]);
+                                String before = rtb.Text.Substring(0, Math.Max(0, Math.Min(index, rtb.Text.Length)));
+                                rs.Sv.SetValueStringRef(rtb.Text.Split('\n')[before.Split('\n').Length - 1]);
                             }
                             else
                             {

@@ -126,7 +126,7 @@ namespace Sputnik
                                 {
                                     wnd.Icon = Icon.ExtractAssociatedIcon((String)ico);
                                 }
-                                rs.Sv.SetValueBool(true);
+                                rs.Sv.SetValueBool(ico.DataType() != SvType.Object);
                             }
                             catch
                             {

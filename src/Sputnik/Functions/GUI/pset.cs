@@ -45,6 +45,7 @@ namespace Sputnik
                             {
                                 System.Drawing.Bitmap bmp = obj as System.Drawing.Bitmap;
                                 g.DrawImageUnscaled(bmp, x, y);
+                                rs.Sv.SetValueBool(true);
                             }
                         }
                     }
@@ -53,6 +54,7 @@ namespace Sputnik
                         g.DrawImageUnscaled(Pt, x, y);
                         rs.Sv.SetValueBool(true);
                     }
+                    g.Dispose();
                 }
             }
             else

@@ -58,9 +58,8 @@ namespace Sputnik
                     if (MyObj is ISputnikDisposable)
                     {
                         ISputnikDisposable spkObj = MyObj as ISputnikDisposable;
-                        if (spkObj.IsDisposed)
-                            return;
-                        spkObj.Dispose();
+                        if (!spkObj.IsDisposed)
+                            spkObj.Dispose();
                         MyObj = null;
                     }
 
@@ -371,7 +370,7 @@ namespace Sputnik
                     case "lostfocus":
                     case "enter":
                     case "leave":
-                        return true;
+                        return MyObj is Control || (_vType == GuiObjectType.MenuItem && linkType == "click");
                     default:
                         break;
                 }

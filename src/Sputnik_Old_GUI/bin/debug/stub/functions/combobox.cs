@@ -64,10 +64,10 @@ namespace Sputnik
                     rs.Sv.SetValueBool(true);
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
-                        tb2.Items.Clear();
                         SV subvar = Params[2].GetSv(paramStack);
                         if (subvar.DataType() != SvType.ARRAY)
                         { mystack.ThrowException(myToken, SError.A_InvalidCast9, Name + "() [" + attrib + "] requires an array"); return; }
+                        tb2.Items.Clear();
                         AV arr = subvar.GetArray();
 
                         foreach (KeyValuePair<string, SV> o in arr.GetHash())

@@ -158,7 +158,7 @@ namespace Sputnik
                         int r = (int)Params[3].GetSv(paramStack);
 
                         int max = dg.Rows.Count;
-                        if (dg.AllowUserToAddRows) max = dg.Rows.Count - 1;
+                        if (dg.AllowUserToAddRows && dg.NewRowIndex >= 0) max = dg.Rows.Count - 1;
 
                         if ((c >= 0) && (r >= 0) && (r < max) && (c < dg.Columns.Count))
                         {
@@ -259,7 +259,7 @@ namespace Sputnik
                         int index = (int)Params[2].GetSv(paramStack);
 
                         int max = dg.Rows.Count;
-                        if (dg.AllowUserToAddRows) max = dg.Rows.Count - 1;
+                        if (dg.AllowUserToAddRows && dg.NewRowIndex >= 0) max = dg.Rows.Count - 1;
                         
                         if ((index >= 0) && (index < max))
                         {
@@ -402,7 +402,7 @@ namespace Sputnik
                         var dg = (DataGridView)gui_obj.MyObj;
 
                         int max = dg.Rows.Count;
-                        if (dg.AllowUserToAddRows) max = dg.Rows.Count - 1;
+                        if (dg.AllowUserToAddRows && dg.NewRowIndex >= 0) max = dg.Rows.Count - 1;
 
                         if ((index < 0) || (index > max))
                         {
