@@ -29,7 +29,7 @@ namespace Sputnik {
             }
 
             if (Params.Count < 2) {
-                mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                     Name + "() requires at least 2 params");
                 return;
             }
@@ -37,7 +37,7 @@ namespace Sputnik {
             SV sv = Params[0].GetSv(paramStack);
             OV ov = sv.GetObject();
             if (sv.DataType() != SvType.Object || !ov.IsGuiObject() || (ov.GetGuiObject() as GuiObject).Type() != GuiObjectType.CodeBox) {
-                mystack.ThrowException(myToken, StackErrors.PropertyDoesNotExist,
+                mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound,
                     Name + "() No GUI Object (Or GUI CodeBox) found on variable");
                 return;
             }
@@ -80,7 +80,7 @@ namespace Sputnik {
                             tb.OnSyntaxHighlight(new TextChangedEventArgs(tb.Range));
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 or 3 params");
                             return;
                     }
@@ -97,7 +97,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 or 3 params");
                             return;
                     }
@@ -113,7 +113,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 or 3 params");
                             return;
                     }
@@ -129,7 +129,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 or 3 params");
                             return;
                     }
@@ -140,7 +140,7 @@ namespace Sputnik {
                             rs.Sv.SetValueInt64(textbox.Selection.Start.iLine);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -156,7 +156,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 or 3 params");
                             return;
                     }
@@ -167,7 +167,7 @@ namespace Sputnik {
                             rs.Sv.SetValueInt64(textbox.Selection.End.iLine);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -197,7 +197,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(false);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 or 3 params");
                             return;
                     }
@@ -207,7 +207,7 @@ namespace Sputnik {
                             var tb = (FastColoredTextBoxNS.FastColoredTextBox)guiObj.MyObj;
                             if (!(Params[2] is RegexVariable)) {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                                mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                     Name + "() [" + name + "] requires a regex");
                                 return;
                             }
@@ -217,7 +217,7 @@ namespace Sputnik {
                             DotNet.ObjectToSv(rs.Sv, lineIndices);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 params");
                             return;
                     }
@@ -227,7 +227,7 @@ namespace Sputnik {
                             var tb = (FastColoredTextBoxNS.FastColoredTextBox)guiObj.MyObj;
                             if (!(Params[2] is RegexVariable)) {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                                mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                     Name + "() [" + name + "] requires a regex");
                                 return;
                             }
@@ -237,7 +237,7 @@ namespace Sputnik {
                             DotNet.ObjectToSv(rs.Sv, line);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 params");
                             return;
                     }
@@ -254,7 +254,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 or 3 params");
                             return;
                     }
@@ -271,7 +271,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 or 3 params");
                             return;
                     }
@@ -289,7 +289,7 @@ namespace Sputnik {
                             form.Dispose();
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -301,7 +301,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -313,7 +313,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -325,7 +325,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -341,7 +341,7 @@ namespace Sputnik {
                                 }
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 params");
                             return;
                     }
@@ -357,7 +357,7 @@ namespace Sputnik {
                                 }
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 params");
                             return;
                     }
@@ -369,7 +369,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -381,7 +381,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -393,7 +393,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -404,7 +404,7 @@ namespace Sputnik {
                             GoLeftBracket(tb, (char)Params[2].GetSv(paramStack), (char)Params[3].GetSv(paramStack));
                             return;//Isn't updated... always returns null
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 4 params");
                             return;
                     }
@@ -415,7 +415,7 @@ namespace Sputnik {
                             GoRightBracket(tb, (char)Params[2].GetSv(paramStack), (char)Params[3].GetSv(paramStack));
                             return;//Isn't updated... always returns null
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 4 params");
                             return;
                     }
@@ -436,7 +436,7 @@ namespace Sputnik {
                             dlg.Dispose();
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -467,7 +467,7 @@ namespace Sputnik {
                             dlg.Dispose();
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -482,7 +482,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -494,7 +494,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -506,7 +506,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -518,7 +518,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -530,7 +530,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -542,7 +542,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -554,7 +554,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -566,7 +566,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -578,7 +578,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -593,7 +593,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -611,7 +611,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -623,7 +623,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -642,7 +642,7 @@ namespace Sputnik {
                                 return;
                             }
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 or 4 params");
                             return;
                     }
@@ -654,7 +654,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -666,7 +666,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -680,7 +680,7 @@ namespace Sputnik {
                             tb.DoCaretVisible();
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 params");
                             return;
                     }
@@ -692,7 +692,7 @@ namespace Sputnik {
                             rs.Sv.SetValueStringRef(tb.GetLineText((int)line2, true));
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 params");
                             return;
                     }
@@ -711,7 +711,7 @@ namespace Sputnik {
                             rs.Sv.SetValueNull();
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 params");
                             return;
                     }
@@ -726,7 +726,7 @@ namespace Sputnik {
                             }
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -738,7 +738,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 params");
                             return;
                     }
@@ -750,7 +750,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 params");
                             return;
                     }
@@ -762,7 +762,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -774,7 +774,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -796,7 +796,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 3 params");
                             return;
                     }
@@ -808,7 +808,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 params");
                             return;
                     }
@@ -826,7 +826,7 @@ namespace Sputnik {
                             rs.Sv.SetValueBool(true);
                             return;
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 or 3 params");
                             return;
                     }
@@ -851,12 +851,12 @@ namespace Sputnik {
                                 return;
                             }
                         default:
-                            mystack.ThrowException(myToken, StackErrors.ArgumentException,
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams,
                                 Name + "() [" + name + "] requires 2 or 3 params");
                             return;
                     }
             }
-            mystack.ThrowException(myToken, StackErrors.PropertyDoesNotExist,
+            mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound,
                 Name + "() could not get prop '" + name + "'");
             return;
         }

@@ -16,7 +16,7 @@ namespace Sputnik
 			//guicheckbox(ob,"checked",boolvar)
 			//guicheckbox(ob,"checkstate",int)
 			//guicheckbox(ob,"autocheck",boolvar)
-			if (Params.Count < 2) { mystack.ThrowException(myToken, StackErrors.ER_BadParams, Name + "() requires at least 2 params"); return; }
+			if (Params.Count < 2) { mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() requires at least 2 params"); return; }
 			SV Var = Params[0].GetSv(paramStack);
 			OV Obj = Var.GetObject();
 
@@ -39,7 +39,7 @@ namespace Sputnik
 								rs.Sv.SetValueBool(true);
 								return;
 							}
-							mystack.ThrowException(myToken, StackErrors.ER_BadParams, Name + "() [" + pname + "] requires 2 or 3 params");
+							mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() [" + pname + "] requires 2 or 3 params");
 							return;
 					case "autocheck":
 							CheckBox cb2 = (CheckBox)shad.MyObj;
@@ -54,7 +54,7 @@ namespace Sputnik
 								rs.Sv.SetValueBool(true);
 								return;
 							}
-							mystack.ThrowException(myToken, StackErrors.ER_BadParams, Name + "() [" + pname + "] requires 2 or 3 params");
+							mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() [" + pname + "] requires 2 or 3 params");
 							return;
 					case "checkstate":
 							CheckBox cb3 = (CheckBox)shad.MyObj;
@@ -69,14 +69,14 @@ namespace Sputnik
 								rs.Sv.SetValueBool(true);
 								return;
 							}
-							mystack.ThrowException(myToken, StackErrors.ER_BadParams, Name + "() [" + pname + "] requires 2 or 3 params");
+							mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() [" + pname + "] requires 2 or 3 params");
 							return;
 				}
-				mystack.ThrowException(myToken, StackErrors.ER_CallingFunct, Name + "() could not get prop '" + pname + "'"); 
+				mystack.ThrowException(myToken, StackErrors.ErrCallingFunction, Name + "() could not get prop '" + pname + "'"); 
 				}
 			else
 			{
-				mystack.ThrowException(myToken, StackErrors.ER_CallingFunct, Name + "() No GUI Object (Or GUI CheckBox) found on variable");
+				mystack.ThrowException(myToken, StackErrors.ErrCallingFunction, Name + "() No GUI Object (Or GUI CheckBox) found on variable");
 			}
 		}
 	}

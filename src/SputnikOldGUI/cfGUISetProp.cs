@@ -14,7 +14,7 @@ namespace Sputnik
 		public override String Name { get { return "guisetprop"; } }
 		public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken)
 		{
-			if (Params.Count != 3) { mystack.ThrowException(myToken, StackErrors.ER_BadParams, Name + "() requires 3 params"); return; }
+			if (Params.Count != 3) { mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() requires 3 params"); return; }
 			SV Var = Params[0].GetSv(paramStack);
 			OV Obj = Var.GetObject();
 			rs.Sv.SetValueBool(false);
@@ -30,7 +30,7 @@ namespace Sputnik
 				{
 					if (SetOjectDataFromSv(prop, dotnet, Value) == false)
 					{
-						mystack.ThrowException(myToken, StackErrors.ER_CallingFunct, Name + "() prop '" + pname +
+						mystack.ThrowException(myToken, StackErrors.ErrCallingFunction, Name + "() prop '" + pname +
 							"' type '" + prop.PropertyType + "' is not supported by Sputnik yet"); return;
 					}
 					rs.Sv.SetValueBool(true);
@@ -38,12 +38,12 @@ namespace Sputnik
 				}
 				else
 				{
-					mystack.ThrowException(myToken, StackErrors.ER_CallingFunct, Name + "() could not get prop '" + pname + "'"); return;
+					mystack.ThrowException(myToken, StackErrors.ErrCallingFunction, Name + "() could not get prop '" + pname + "'"); return;
 				}
 			}
 			else
 			{
-				mystack.ThrowException(myToken, StackErrors.ER_CallingFunct, Name + "() No GUI Object found on variable");
+				mystack.ThrowException(myToken, StackErrors.ErrCallingFunction, Name + "() No GUI Object found on variable");
 			}
 		}
 

@@ -21,7 +21,7 @@ namespace Sputnik
             if (Params.Count != 2)
             {
                 rs.Sv.SetValueNull();
-                mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() requires 2 params");
+                mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() requires 2 params");
                 return;
             }
 

@@ -21,7 +21,7 @@ namespace Sputnik
             if (Params.Count != 3)
             {
                 rs.Sv.SetValueNull();
-                mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() requires 3 params");
+                mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() requires 3 params");
                 return;
             }
 

@@ -22,7 +22,7 @@ namespace Sputnik
             if (Params.Count != 4)
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() requires 4 params");
+                mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() requires 4 params");
                 return;
             }
 

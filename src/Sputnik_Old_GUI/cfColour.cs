@@ -21,7 +21,7 @@ namespace Sputnik
             if (Params.Count != 1)
             {
                 rs.Sv.SetValueNull();
-                mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() requires 1 param");
+                mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() requires 1 param");
                 return;
             }
 
@@ -31,7 +31,7 @@ namespace Sputnik
             if (!CreateColour(css, out c))
             {
                 rs.Sv.SetValueNull();
-                mystack.ThrowException(myToken, StackErrors.IllegalArguments, Name + "() Colour '" + css + "' does not exist");
+                mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() Colour '" + css + "' does not exist");
                 return;
             }
 

@@ -21,7 +21,7 @@ namespace Sputnik
             if (Params.Count != 0)
             {
                 rs.Sv.SetValueNull();
-                mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() requires 0 params");
+                mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() requires 0 params");
                 return;
             }
             ColorDialog d = new ColorDialog();

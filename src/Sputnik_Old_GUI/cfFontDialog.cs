@@ -25,7 +25,7 @@ namespace Sputnik
 
             if (Params.Count != 0 && Params.Count != 1)
             {
-                mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() requires 0 or 1 params");
+                mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() requires 0 or 1 params");
                 return;
             }
 
@@ -45,13 +45,13 @@ namespace Sputnik
                         }
                         else
                         {
-                            mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() type '" + obj.GetType().Name + "' cannot be used as a font");
+                            mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() type '" + obj.GetType().Name + "' cannot be used as a font");
                             return;
                         }
                     }
                     else
                     {
-                        mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() no font object found on variable");
+                        mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() no font object found on variable");
                         return;
                     }
                 }
@@ -68,7 +68,7 @@ namespace Sputnik
             }
             catch (Exception err)
             {
-                mystack.ThrowException(myToken, StackErrors.WrongParams, Name + "() failed (" + err.Message + ")");
+                mystack.ThrowException(myToken, StackErrors.ErrBadParams, Name + "() failed (" + err.Message + ")");
             }
             finally
             {

@@ -19,7 +19,7 @@ namespace Sputnik
         {
             if (Params.Count != 1)
             {
-                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 1 param");
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 1 param");
             }
             else
             {
@@ -38,12 +38,12 @@ namespace Sputnik
                     }
                     else
                     {
-                        mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() control type '" + thisObj.GetType().Name + "' is not compatible");
+                        mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() control type '" + thisObj.GetType().Name + "' is not compatible");
                     }
                 }
                 else
                 {
-                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                    mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI Object found on variable");
                 }
             }
         }

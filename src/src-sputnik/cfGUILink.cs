@@ -18,7 +18,7 @@ namespace Sputnik
             if (Params.Count != 3 && Params.Count != 4)
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 3 or 4 params");
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 3 or 4 params");
             }
             else
             {
@@ -41,7 +41,7 @@ namespace Sputnik
                             if (thisObject.DoesLinkExist(thisEvent))
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, isXX.ERR_PARSE_FAILED, Name + "() Link type '" + thisObject.Type() + "' already exists on this object");
+                                mystack.ThrowException(myToken, StackErrors.ErrParseFailed, Name + "() Link type '" + thisObject.Type() + "' already exists on this object");
                             } else if (thisObject.CreateLink(thisEvent, gatherStart.Decls.DeclList, rootSV, mystack))
                             {
                                 rs.Sv.SetValueBool(true);
@@ -49,25 +49,25 @@ namespace Sputnik
                             else
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, isXX.ERR_PARSE_FAILED, Name + "() Failed to add link type '" + thisObject.Type() + "'");
+                                mystack.ThrowException(myToken, StackErrors.ErrParseFailed, Name + "() Failed to add link type '" + thisObject.Type() + "'");
                             }
                         }
                         else
                         {
                             rs.Sv.SetValueBool(false);
-                            mystack.ThrowException(myToken, isXX.ERR_PARSE_FAILED, Name + "() Failed to parse source in link type '" + thisObject.Type() + "'");
+                            mystack.ThrowException(myToken, StackErrors.ErrParseFailed, Name + "() Failed to parse source in link type '" + thisObject.Type() + "'");
                         }
                     }
                     else
                     {
                         rs.Sv.SetValueBool(false);
-                        mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() Link '" + thisEvent + "' is invalid on object type '" + thisObject.Type() + "'");
+                        mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() Link '" + thisEvent + "' is invalid on object type '" + thisObject.Type() + "'");
                     }
                 }
                 else
                 {
                     rs.Sv.SetValueBool(false);
-                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                    mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI Object found on variable");
                 }
             }
         }

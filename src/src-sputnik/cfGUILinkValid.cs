@@ -16,7 +16,7 @@ namespace Sputnik
             if (Params.Count != 2)
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 2 params");
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 2 params");
             }
             else
             {

@@ -17,7 +17,7 @@ namespace Sputnik
             if (Params.Count != 2)
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 2 params");
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 2 params");
             }
             else
             {
@@ -46,7 +46,7 @@ namespace Sputnik
                                     default:
                                         {
                                             rs.Sv.SetValueBool(false);
-                                            mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI WINDOW found on variable");
+                                            mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI WINDOW found on variable");
                                         }
                                         break;
                                 }
@@ -54,14 +54,14 @@ namespace Sputnik
                             else
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                                mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI Object found on variable");
                             }
                             break;
 
                         default:
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI WINDOW found on variable");
+                                mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI WINDOW found on variable");
                             }
                             break;
                     }
@@ -69,7 +69,7 @@ namespace Sputnik
                 else
                 {
                     rs.Sv.SetValueBool(false);
-                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                    mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI Object found on variable");
                 }
             }
         }

@@ -20,7 +20,7 @@ namespace Sputnik
             if (Params.Count != 2 && Params.Count != 3)
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 2 or 3 params");
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 2 or 3 params");
             }
             else
             {
@@ -59,18 +59,18 @@ namespace Sputnik
                         }
 
                         rs.Sv.SetValueNull();
-                        mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() could not get prop 'Handle'");
+                        mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() could not get prop 'Handle'");
                     }
                     else
                     {
                         rs.Sv.SetValueBool(false);
-                        mystack.ThrowException(myToken, isXX.ERR_PARSE_FAILED, "Failed to parse source in Eval()");
+                        mystack.ThrowException(myToken, StackErrors.ErrParseFailed, "Failed to parse source in Eval()");
                     }
                 }
                 else
                 {
                     rs.Sv.SetValueBool(false);
-                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                    mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI Object found on variable");
                 }
             }
         }

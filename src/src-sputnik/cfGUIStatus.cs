@@ -17,7 +17,7 @@ namespace Sputnik
             if (Params.Count != 1)
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 1 param");
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 1 param");
             }
             else
             {

@@ -16,7 +16,7 @@ namespace Sputnik
         {
             if (Params.Count != 1)
             {
-                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 1 param");
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 1 param");
             }
             else
             {
@@ -34,7 +34,7 @@ namespace Sputnik
                         default:
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI WINDOW found on variable");
+                                mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI WINDOW found on variable");
                             }
                             break;
                     }
@@ -42,7 +42,7 @@ namespace Sputnik
                 else
                 {
                     rs.Sv.SetValueBool(false);
-                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                    mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI Object found on variable");
                 }
             }
         }

@@ -19,7 +19,7 @@ namespace Sputnik
             if (Params.Count != 2 && Params.Count != 3)
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 2 or 3 params");
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 2 or 3 params");
             }
             else
             {
@@ -56,14 +56,14 @@ namespace Sputnik
                             else
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, isXX.ERR_PARSE_FAILED, "Failed to parse source in GUIWndProc " + GuiWndProcCalls + ")");
+                                mystack.ThrowException(myToken, StackErrors.ErrParseFailed, "Failed to parse source in GUIWndProc " + GuiWndProcCalls + ")");
                             }
                             break;
 
                         default:
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI WINDOW found on variable");
+                                mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI WINDOW found on variable");
                             }
                             break;
                     }
@@ -71,7 +71,7 @@ namespace Sputnik
                 else
                 {
                     rs.Sv.SetValueBool(false);
-                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                    mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI Object found on variable");
                 }
             }
         }

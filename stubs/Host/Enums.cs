@@ -22,35 +22,19 @@ namespace Sputnik
 
     public enum StackErrors
     {
-        ArgumentException,
-        ER_BadParams,
-        ER_CallingFunct,
+        ErrAccessViolation,
+        ErrBadCast,
         ErrBadOperator,
+        ErrBadParams,
+        ErrCallingFunction,
+        ErrGuiOperation,
         ErrNotAllowed,
+        ErrNullPointer,
+        ErrParseFailed,
+        ErrPropertyNotFound,
+        ErrSyntax,
         ErrWrongNumOfParams,
-        ErrWrongVariableType,
-        IllegalArguments,
-        PropertyDoesNotExist,
-        SPK_ERROR_BADCAST,
-        SPK_ERROR_SYNTAX,
-        WrongParams,
-        _PropertyNotFound,
-        _SyntaxError
-    }
-
-    public enum isXX
-    {
-        ERR_BAD_NUM_PARAMS,
-        ERR_GUI_OPERATION,
-        ERR_PARSE_FAILED
-    }
-
-    public enum SError
-    {
-        A_AccessViolationException4,
-        A_InvalidCast9,
-        A_InvalidNullPointerException9,
-        A_ToFewParams3
+        ErrWrongVariableType
     }
 
     public enum ReturnFlag

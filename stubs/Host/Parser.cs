@@ -418,7 +418,7 @@ namespace Sputnik
             SV value = stack.MySputnik.Macros.Find(_name);
             if (value == null)
             {
-                stack.ThrowException(null, StackErrors._PropertyNotFound, "@" + _name + " is not a known macro");
+                stack.ThrowException(null, StackErrors.ErrPropertyNotFound, "@" + _name + " is not a known macro");
                 return new SV();
             }
             return new SV(value, false);
@@ -446,7 +446,7 @@ namespace Sputnik
             COREFunction func = stack.MySputnik.FuncsAll.Find(_name);
             if (func == null)
             {
-                stack.ThrowException(null, StackErrors.ER_CallingFunct, _name + "() is not a known function");
+                stack.ThrowException(null, StackErrors.ErrCallingFunction, _name + "() is not a known function");
                 return rs.Sv;
             }
 
@@ -458,7 +458,7 @@ namespace Sputnik
             {
                 if (err is TargetInvocationException && err.InnerException != null)
                     err = err.InnerException;
-                stack.ThrowException(null, StackErrors.ER_CallingFunct, func.Name + "() " + err.Message);
+                stack.ThrowException(null, StackErrors.ErrCallingFunction, func.Name + "() " + err.Message);
             }
             return rs.Sv ?? new SV();
         }

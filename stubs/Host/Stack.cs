@@ -35,7 +35,7 @@ namespace Sputnik
             ExceptionMsg = "";
         }
 
-        public void ThrowException(IToken token, Enum code, string msg)
+        public void ThrowException(IToken token, StackErrors code, string msg)
         {
             ExceptionTriggered = true;
             ExceptionMsg = msg;

@@ -18,7 +18,7 @@ namespace Sputnik
             if (Params.Count != 2)
             {
                 rs.Sv.SetValueNull();
-                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 2 params");
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 2 params");
             }
             else
             {
@@ -47,7 +47,7 @@ namespace Sputnik
                                 if (!SetSvDataFromObject(rs.Sv, value))
                                 {
                                     rs.Sv.SetValueNull();
-                                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() prop '" + propertyName + "' type '" + value.GetType().Name + "' is not supported by Sputnik yet");
+                                    mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() prop '" + propertyName + "' type '" + value.GetType().Name + "' is not supported by Sputnik yet");
                                 }
                                 return;
                             }
@@ -56,13 +56,13 @@ namespace Sputnik
 
                     //not found or could not read
                     rs.Sv.SetValueNull();
-                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION,  Name + "() could not get prop '" + propertyName + "'");
+                    mystack.ThrowException(myToken, StackErrors.ErrGuiOperation,  Name + "() could not get prop '" + propertyName + "'");
 
                 }//is gui object
                 else
                 {
                     rs.Sv.SetValueNull();
-                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                    mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI Object found on variable");
                 }
             }
         }

@@ -24,7 +24,7 @@ namespace Sputnik
 
             if (Params.Count != 1 && Params.Count != 2 && Params.Count != 3)
             {
-                mystack.ThrowException(myToken, isXX.ERR_BAD_NUM_PARAMS, Name + "() requires 1, 2 or 3 params");
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 1, 2 or 3 params");
             }
             else
             {
@@ -103,7 +103,7 @@ namespace Sputnik
                 }//is gui object
                 else
                 {
-                    mystack.ThrowException(myToken, isXX.ERR_GUI_OPERATION, Name + "() No GUI Object found on variable");
+                    mystack.ThrowException(myToken, StackErrors.ErrGuiOperation, Name + "() No GUI Object found on variable");
                 }
             }
         }

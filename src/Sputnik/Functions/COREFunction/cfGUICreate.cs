@@ -13,7 +13,7 @@ namespace Sputnik
         public override string Name { get { return "guicreate"; } }
         public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken)
         {
-            if (Params.Count < 1) { mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() requires at least 1 param"); return; }
+            if (Params.Count < 1) { mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires at least 1 param"); return; }
 
             rs.Sv.SetValueBool(false);
             string type = ((string)Params[0].GetSv(paramStack)).ToLower();
@@ -25,7 +25,7 @@ namespace Sputnik
                         if (Params.Count != 2 && Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                         {
                             rs.Sv.SetValueBool(false);
-                            mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 1, 2, 3, 4, 5 or 6 params");
+                            mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 1, 2, 3, 4, 5 or 6 params");
                             return;
                         }
 
@@ -65,7 +65,7 @@ namespace Sputnik
                         if (Params.Count != 2 && Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                         {
                             rs.Sv.SetValueBool(false);
-                            mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 1, 2, 3, 4, 5 or 6 params");
+                            mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 1, 2, 3, 4, 5 or 6 params");
                             return;
                         }
 
@@ -112,7 +112,7 @@ namespace Sputnik
                         if (Params.Count != 3)
                         {
                             rs.Sv.SetValueBool(false);
-                            mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() requires 3 params");
+                            mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires 3 params");
                             return;
                         }
 
@@ -123,7 +123,7 @@ namespace Sputnik
                             if (parentGuio.Type() != GuiObjectType.Tabsheet || !(parentGuio.MyObj is TabControl))
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_BADCAST, "GUI Object on variable is not a TabSheet");
+                                mystack.ThrowException(myToken, StackErrors.ErrBadCast, "GUI Object on variable is not a TabSheet");
                                 return;
                             }
 
@@ -131,14 +131,14 @@ namespace Sputnik
                             if (parentGuio.IsDisposed)
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_BADCAST, "GUI Object on variable is disposed");
+                                mystack.ThrowException(myToken, StackErrors.ErrBadCast, "GUI Object on variable is disposed");
                                 return;
                             }
 
                             if (Params.Count != 3)
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3 params");
                                 return;
                             }
 
@@ -157,7 +157,7 @@ namespace Sputnik
                         else
                         {
                             rs.Sv.SetValueBool(false);
-                            mystack.ThrowException(myToken, StackErrors.SPK_ERROR_BADCAST, "No GUI Object found on variable");
+                            mystack.ThrowException(myToken, StackErrors.ErrBadCast, "No GUI Object found on variable");
                             return;
                         }
                     }
@@ -166,7 +166,7 @@ namespace Sputnik
                         if (Params.Count != 2 && Params.Count != 3 && Params.Count != 4)
                         {
                             rs.Sv.SetValueBool(false);
-                            mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 2, 3 or 4 params");
+                            mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2, 3 or 4 params");
                             return;
                         }
 
@@ -202,7 +202,7 @@ namespace Sputnik
                 case "hotkeybox":
                     {
                         if (Params.Count < 2)
-                        { mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() requires at least 2 params"); return; }
+                        { mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires at least 2 params"); return; }
 
                         SV parentGui = Params[1].GetSv(paramStack);
                         if (parentGui.DataType() == SvType.sv_object && parentGui.GetObject().IsGuiObject())
@@ -211,7 +211,7 @@ namespace Sputnik
                             // check if disposed
                             if (parentGuio.IsDisposed)
                             {
-                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_BADCAST, Name + "() GUI Object on variable is disposed");
+                                mystack.ThrowException(myToken, StackErrors.ErrBadCast, Name + "() GUI Object on variable is disposed");
                                 return;
                             }
 
@@ -225,7 +225,7 @@ namespace Sputnik
                                             if (Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -259,7 +259,7 @@ namespace Sputnik
                                             if (Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -283,7 +283,7 @@ namespace Sputnik
                                             if (Params.Count != 2)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 2 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 params");
                                                 return;
                                             }
 
@@ -301,7 +301,7 @@ namespace Sputnik
                                             if (Params.Count != 2)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 2 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 params");
                                                 return;
                                             }
 
@@ -319,7 +319,7 @@ namespace Sputnik
                                             if (Params.Count != 2)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 2 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 params");
                                                 return;
                                             }
 
@@ -337,7 +337,7 @@ namespace Sputnik
                                             if (Params.Count != 3)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3 params");
                                                 return;
                                             }
 
@@ -356,7 +356,7 @@ namespace Sputnik
                                             if (Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -386,7 +386,7 @@ namespace Sputnik
                                             if (Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -416,7 +416,7 @@ namespace Sputnik
                                             if (Params.Count != 3)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3 params");
                                                 return;
                                             }
 
@@ -437,7 +437,7 @@ namespace Sputnik
                                             if (Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -470,7 +470,7 @@ namespace Sputnik
                                             if (Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -503,7 +503,7 @@ namespace Sputnik
                                             if (Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -538,7 +538,7 @@ namespace Sputnik
                                             if (Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -571,7 +571,7 @@ namespace Sputnik
                                             if (Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -604,7 +604,7 @@ namespace Sputnik
                                             if (Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -637,7 +637,7 @@ namespace Sputnik
                                             if (Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -670,7 +670,7 @@ namespace Sputnik
                                             if (Params.Count != 2 && Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 2, 3, 4, 5 or 6 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2, 3, 4, 5 or 6 params");
                                                 return;
                                             }
 
@@ -700,7 +700,7 @@ namespace Sputnik
                                             if (Params.Count != 2 && Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 2, 3, 4, 5 or 6 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2, 3, 4, 5 or 6 params");
                                                 return;
                                             }
 
@@ -730,7 +730,7 @@ namespace Sputnik
                                             if (Params.Count != 2 && Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 2, 3, 4, 5 or 6 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2, 3, 4, 5 or 6 params");
                                                 return;
                                             }
 
@@ -759,7 +759,7 @@ namespace Sputnik
                                             if (Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6 && Params.Count != 7)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3, 4, 5, 6 or 7 params");
                                                 return;
                                             }
 
@@ -792,7 +792,7 @@ namespace Sputnik
                                             if (Params.Count != 2 && Params.Count != 3 && Params.Count != 4 && Params.Count != 5 && Params.Count != 6)
                                             {
                                                 rs.Sv.SetValueBool(false);
-                                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_SYNTAX, Name + "() [" + type + "] requires 2, 3, 4, 5 or 6 params");
+                                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2, 3, 4, 5 or 6 params");
                                                 return;
                                             }
 
@@ -824,21 +824,21 @@ namespace Sputnik
                             else
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, StackErrors.SPK_ERROR_BADCAST, Name + "() GUI Object cannot contain other objects");
+                                mystack.ThrowException(myToken, StackErrors.ErrBadCast, Name + "() GUI Object cannot contain other objects");
                                 return;
                             }
                         }
                         else
                         {
                             rs.Sv.SetValueBool(false);
-                            mystack.ThrowException(myToken, StackErrors.SPK_ERROR_BADCAST, Name + "() No GUI Object found on variable");
+                            mystack.ThrowException(myToken, StackErrors.ErrBadCast, Name + "() No GUI Object found on variable");
                             return;
                         }
                     }
             }
 
             rs.Sv.SetValueBool(false);
-            mystack.ThrowException(myToken, StackErrors.SPK_ERROR_BADCAST, Name + "() GUI Object type '" + type + "' is invalid");
+            mystack.ThrowException(myToken, StackErrors.ErrBadCast, Name + "() GUI Object type '" + type + "' is invalid");
             return;
         }
     }

@@ -16,7 +16,7 @@ namespace Sputnik
         {
             if (Params.Count < 2)
             {
-                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() requires at least 2 params");
+                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires at least 2 params");
                 return;
             }
 
@@ -48,7 +48,7 @@ namespace Sputnik
                                     }
                                 default:
                                     {
-                                        mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 or 3 params");
+                                        mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 or 3 params");
                                         return;
                                     }
                             }
@@ -72,7 +72,7 @@ namespace Sputnik
                                     }
                                 default:
                                     {
-                                        mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 or 3 params");
+                                        mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 or 3 params");
                                         return;
                                     }
                             }
@@ -96,7 +96,7 @@ namespace Sputnik
                                     }
                                 default:
                                     {
-                                        mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 or 3 params");
+                                        mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 or 3 params");
                                         return;
                                     }
                             }
@@ -120,7 +120,7 @@ namespace Sputnik
                                     }
                                 default:
                                     {
-                                        mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 or 3 params");
+                                        mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 or 3 params");
                                         return;
                                     }
                             }
@@ -144,7 +144,7 @@ namespace Sputnik
                                     }
                                 default:
                                     {
-                                        mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 or 3 params");
+                                        mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 or 3 params");
                                         return;
                                     }
                             }
@@ -168,7 +168,7 @@ namespace Sputnik
                                     }
                                 default:
                                     {
-                                        mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 or 3 params");
+                                        mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 or 3 params");
                                         return;
                                     }
                             }
@@ -192,7 +192,7 @@ namespace Sputnik
                                     }
                                 default:
                                     {
-                                        mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 or 3 params");
+                                        mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 or 3 params");
                                         return;
                                     }
                             }
@@ -216,7 +216,7 @@ namespace Sputnik
                                     }
                                 default:
                                     {
-                                        mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 or 3 params");
+                                        mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 or 3 params");
                                         return;
                                     }
                             }
@@ -231,7 +231,7 @@ namespace Sputnik
                             }
                             else
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3 params");
                                 return;
                             }
                             break;
@@ -247,7 +247,7 @@ namespace Sputnik
                             }
                             else
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3 params");
                                 return;
                             }
                             break;
@@ -266,21 +266,21 @@ namespace Sputnik
                             }
                             else
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3 params");
                                 return;
                             }
                             break;
                         }
                     default:
                         {
-                            mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() could not get prop '" + type + "'");
+                            mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() could not get prop '" + type + "'");
                             return;
                         }
                 }
             }
             else
             {
-                mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() No GUI Object (Or GUI RichTextBox) found on variable");
+                mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() No GUI Object (Or GUI RichTextBox) found on variable");
             }
         }
 

@@ -14,7 +14,7 @@ namespace Sputnik
         {
             if (Params.Count < 2)
             {
-                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() requires at least 2 params");
+                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires at least 2 params");
                 return;
             }
 
@@ -31,7 +31,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 3)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3 params");
                                 return;
                             }
                             try
@@ -39,7 +39,7 @@ namespace Sputnik
                                 SV spl = Params[2].GetSv(paramStack);
                                 if (spl.DataType() != SvType.Array)
                                 {
-                                    mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() requires array");
+                                    mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires array");
                                     return;
                                 }
                                 List<String> tabnames = spl.GetArray().GetHash().Select(a => a.Value.ToString(false)).ToList();
@@ -63,7 +63,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 3)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3 params");
                                 return;
                             }
                             try
@@ -71,7 +71,7 @@ namespace Sputnik
                                 SV spl = Params[2].GetSv(paramStack);
                                 if (spl.DataType() != SvType.Array)
                                 {
-                                    mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() requires array");
+                                    mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires array");
                                     return;
                                 }
                                 List<String> tabnames = spl.GetArray().GetHash().Select(a => a.Value.ToString(false)).ToList();
@@ -95,7 +95,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 params");
                                 return;
                             }
                             try
@@ -115,7 +115,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 params");
                                 return;
                             }
                             try
@@ -135,7 +135,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 params");
                                 return;
                             }
                             try
@@ -153,7 +153,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 3)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 3 params");
                                 return;
                             }
                             try
@@ -175,7 +175,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 params");
                                 return;
                             }
                             try
@@ -192,7 +192,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2 && Params.Count != 3)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + type + "] requires 2 or 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + type + "] requires 2 or 3 params");
                                 return;
                             }
                             try
@@ -215,14 +215,14 @@ namespace Sputnik
                         }
                     default:
                         {
-                            mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() could not get prop '" + type + "'");
+                            mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() could not get prop '" + type + "'");
                             return;
                         }
                 }
             }
             else
             {
-                mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() No GUI Object (Or GUI TabSheet) found on variable");
+                mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() No GUI Object (Or GUI TabSheet) found on variable");
             }
         }
     }

@@ -14,7 +14,7 @@ namespace Sputnik
         {
             if (Params.Count < 2)
             {
-                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() requires at least 2 params");
+                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires at least 2 params");
                 return;
             }
 
@@ -31,7 +31,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 2 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 2 params");
                                 return;
                             }
                             Timer wnd = (Timer)Sgo.MyObj;
@@ -43,7 +43,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 2 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 2 params");
                                 return;
                             }
                             Timer wnd = (Timer)Sgo.MyObj;
@@ -55,7 +55,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 2 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 2 params");
                                 return;
                             }
                             Timer wnd = (Timer)Sgo.MyObj;
@@ -66,7 +66,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 2 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 2 params");
                                 return;
                             }
                             Timer wnd = (Timer)Sgo.MyObj;
@@ -77,7 +77,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 3)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 3 params");
                                 return;
                             }
                             Timer wnd = (Timer)Sgo.MyObj;
@@ -87,14 +87,14 @@ namespace Sputnik
                         }
                     default:
                         {
-                            mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() could not get prop '" + what + "'");
+                            mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() could not get prop '" + what + "'");
                             return;
                         }
                 }
             }
             else
             {
-                mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() No GUI Object (Or GUI Timer) found on variable");
+                mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() No GUI Object (Or GUI Timer) found on variable");
             }
         }
     }

@@ -15,7 +15,7 @@ namespace Sputnik
             if (Params.Count < 2)
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() requires at least 2 params");
+                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires at least 2 params");
                 return;
             }
 
@@ -32,7 +32,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2 && Params.Count != 3)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 2 or 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 2 or 3 params");
                                 return;
                             }
                             SpkWindow wnd = (SpkWindow)Sgo.MyObj;
@@ -54,7 +54,7 @@ namespace Sputnik
                             else
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() No GUI Object (Or GUI Button) found on variable");
+                                mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() No GUI Object (Or GUI Button) found on variable");
                             }
                             break;
                         }
@@ -62,7 +62,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2 && Params.Count != 3)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 2 or 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 2 or 3 params");
                                 return;
                             }
                             SpkWindow wnd = (SpkWindow)Sgo.MyObj;
@@ -84,7 +84,7 @@ namespace Sputnik
                             else
                             {
                                 rs.Sv.SetValueBool(false);
-                                mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() No GUI Object (Or GUI Button) found on variable");
+                                mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() No GUI Object (Or GUI Button) found on variable");
                             }
                             break;
                         }
@@ -92,7 +92,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 2 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 2 params");
                                 return;
                             }
                             SpkWindow wnd = (SpkWindow)Sgo.MyObj;
@@ -103,7 +103,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 2 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 2 params");
                                 return;
                             }
                             SpkWindow wnd = (SpkWindow)Sgo.MyObj;
@@ -114,7 +114,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 3)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 3 params");
                                 return;
                             }
                             SpkWindow wnd = (SpkWindow)Sgo.MyObj;
@@ -138,7 +138,7 @@ namespace Sputnik
                         {
                             if (Params.Count != 2 && Params.Count != 3)
                             {
-                                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() [" + what + "] requires 2 or 3 params");
+                                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() [" + what + "] requires 2 or 3 params");
                                 return;
                             }
                             SpkWindow wnd = (SpkWindow)Sgo.MyObj;
@@ -185,7 +185,7 @@ namespace Sputnik
                     default:
                         {
                             rs.Sv.SetValueBool(false);
-                            mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() could not get prop '" + what + "'");
+                            mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() could not get prop '" + what + "'");
                             return;
                         }
                 }
@@ -193,7 +193,7 @@ namespace Sputnik
             else
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() No GUI Object (Or GUI Window) found on variable");
+                mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() No GUI Object (Or GUI Window) found on variable");
             }
         }
     }

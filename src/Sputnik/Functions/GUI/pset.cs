@@ -17,7 +17,7 @@ namespace Sputnik
             if (Params.Count != 3 && Params.Count != 4)
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, StackErrors._SyntaxError, Name + "() requires 3 or 4 params");
+                mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires 3 or 4 params");
                 return;
             }
             rs.Sv.SetValueBool(false);
@@ -60,7 +60,7 @@ namespace Sputnik
             else
             {
                 rs.Sv.SetValueBool(false);
-                mystack.ThrowException(myToken, StackErrors._PropertyNotFound, Name + "() No GUI Object found on variable");
+                mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound, Name + "() No GUI Object found on variable");
             }
         }
     }

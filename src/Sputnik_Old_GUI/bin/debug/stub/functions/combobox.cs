@@ -27,12 +27,12 @@ namespace Sputnik
         public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken)
         {
             if (Params.Count < 2)
-            { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() requires at least 2 params"); return; }
+            { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires at least 2 params"); return; }
 
             SV var = Params[0].GetSv(paramStack);
             OV ob = var.GetObject();
             if ((var.DataType() != SvType.OBJECT) || (!ob.IsGuiObject()) || (ob.GetGuiObject().Type() != GuiObjectType.ComboBox))
-            { mystack.ThrowException(myToken, SError.A_InvalidNullPointerException9, Name + "() No GUI Object (Or GUI ComboBox) found on variable"); return; }
+            { mystack.ThrowException(myToken, StackErrors.ErrNullPointer, Name + "() No GUI Object (Or GUI ComboBox) found on variable"); return; }
             //grab the object
             GuiObject gui_obj = ob.GetGuiObject();
 
@@ -44,7 +44,7 @@ namespace Sputnik
                 case "getitems"://0 returns an array of items
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         rs.Sv.SetValueArray();
@@ -60,13 +60,13 @@ namespace Sputnik
                 case "setitems"://1 sets items (array)
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     rs.Sv.SetValueBool(true);
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         SV subvar = Params[2].GetSv(paramStack);
                         if (subvar.DataType() != SvType.ARRAY)
-                        { mystack.ThrowException(myToken, SError.A_InvalidCast9, Name + "() [" + attrib + "] requires an array"); return; }
+                        { mystack.ThrowException(myToken, StackErrors.ErrBadCast, Name + "() [" + attrib + "] requires an array"); return; }
                         tb2.Items.Clear();
                         AV arr = subvar.GetArray();
 
@@ -83,7 +83,7 @@ namespace Sputnik
                 case "additem"://2 adds an 1 item
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     rs.Sv.SetValueBool(true);
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
@@ -94,13 +94,13 @@ namespace Sputnik
                 case "additems"://3 adds items (array)
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     rs.Sv.SetValueBool(true);
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         SV subvar = Params[2].GetSv(paramStack);
                         if (subvar.DataType() != SvType.ARRAY)
-                        { mystack.ThrowException(myToken, SError.A_InvalidCast9, Name + "() [" + attrib + "] requires an array"); return; }
+                        { mystack.ThrowException(myToken, StackErrors.ErrBadCast, Name + "() [" + attrib + "] requires an array"); return; }
                         AV arr = subvar.GetArray();
 
                         foreach (KeyValuePair<string, SV> o in arr.GetHash())
@@ -116,7 +116,7 @@ namespace Sputnik
                 case "insertitem"://4 inserts an item
                     #region Code
                     if (Params.Count != 4)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 4 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 4 params"); return; }
 
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
@@ -134,13 +134,13 @@ namespace Sputnik
                 case "insertitems"://5 inserts items (array)
                     #region Code
                     if (Params.Count != 4)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 4 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 4 params"); return; }
 
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         SV subvar = Params[2].GetSv(paramStack);
                         if (subvar.DataType() != SvType.ARRAY)
-                        { mystack.ThrowException(myToken, SError.A_InvalidCast9, Name + "() [" + attrib + "] requires an array"); return; }
+                        { mystack.ThrowException(myToken, StackErrors.ErrBadCast, Name + "() [" + attrib + "] requires an array"); return; }
                         AV arr = subvar.GetArray();
 
                         int index = (int)Params[3].GetSv(paramStack);
@@ -164,7 +164,7 @@ namespace Sputnik
                 case "delitem"://6 removes item
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     rs.Sv.SetValueBool(true);
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
@@ -175,7 +175,7 @@ namespace Sputnik
                 case "delitemat"://7 removes item at
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     rs.Sv.SetValueBool(true);
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
@@ -193,7 +193,7 @@ namespace Sputnik
                 case "selectedindex"://8 gets/sets selected index
                     #region Code
                     if ((Params.Count != 3) && (Params.Count != 2))
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         try
@@ -213,7 +213,7 @@ namespace Sputnik
                 case "selecteditem"://9 gets/sets selected item
                     #region Code
                     if ((Params.Count != 3) && (Params.Count != 2))
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         try
@@ -233,7 +233,7 @@ namespace Sputnik
                 case "selectedtext"://10 gets selected text
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         try { rs.Sv.SetValueString(tb2.SelectedText); }
@@ -244,7 +244,7 @@ namespace Sputnik
                 case "selectionlength":
                     #region Code
                     if ((Params.Count != 3) && (Params.Count != 2))
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         try
@@ -264,7 +264,7 @@ namespace Sputnik
                 case "selectionstart":
                     #region Code
                     if ((Params.Count != 3) && (Params.Count != 2))
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         try
@@ -284,7 +284,7 @@ namespace Sputnik
                 case "dropdownheight":
                     #region Code
                     if ((Params.Count != 3) && (Params.Count != 2))
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         try
@@ -304,7 +304,7 @@ namespace Sputnik
                 case "dropdownwidth":
                     #region Code
                     if ((Params.Count != 3) && (Params.Count != 2))
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         try
@@ -324,7 +324,7 @@ namespace Sputnik
                 case "droppeddown":
                     #region Code
                     if ((Params.Count != 3) && (Params.Count != 2))
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         try
@@ -344,7 +344,7 @@ namespace Sputnik
                 case "dropdownstyle":
                     #region Code
                     if ((Params.Count != 3) && (Params.Count != 2))
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 or 3 params"); return; }
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
                         if (Params.Count == 2)
@@ -368,7 +368,7 @@ namespace Sputnik
                                     rs.Sv.SetValueBool(true);
                                     return;
                                 default:
-                                    mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] style '" + res + "' is invalid"); return;
+                                    mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] style '" + res + "' is invalid"); return;
                             }
                         }
                     }
@@ -377,7 +377,7 @@ namespace Sputnik
                 case "clearselected":
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
 
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
@@ -389,7 +389,7 @@ namespace Sputnik
                 case "clear"://12 clear items
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
 
                     {
                         ComboBox tb2 = (ComboBox)gui_obj.MyObj;
@@ -399,7 +399,7 @@ namespace Sputnik
                     return;
                 #endregion
                 default:
-                    mystack.ThrowException(myToken, SError.A_InvalidCast9, Name + "() could not get prop '" + attrib + "'");
+                    mystack.ThrowException(myToken, StackErrors.ErrBadCast, Name + "() could not get prop '" + attrib + "'");
                     break;
             }
         }

@@ -27,12 +27,12 @@ namespace Sputnik
         public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken)
         {
             if (Params.Count < 2)
-            { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() requires at least 2 params"); return; }
+            { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires at least 2 params"); return; }
 
             SV var = Params[0].GetSv(paramStack);
             OV ob = var.GetObject();
             if ((var.DataType() != SvType.OBJECT) || (!ob.IsGuiObject()) || (ob.GetGuiObject().Type() != GuiObjectType.Datagrid))
-            { mystack.ThrowException(myToken, SError.A_InvalidNullPointerException9, Name + "() No GUI Object (Or GUI DataGrid) found on variable"); return; }
+            { mystack.ThrowException(myToken, StackErrors.ErrNullPointer, Name + "() No GUI Object (Or GUI DataGrid) found on variable"); return; }
             //grab the object
             GuiObject gui_obj = ob.GetGuiObject();
 
@@ -44,7 +44,7 @@ namespace Sputnik
                 case "getselectedcells"://0 returns an array of selected
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         var list = dg.SelectedCells;//DataGridViewSelectedCellCollection
@@ -71,7 +71,7 @@ namespace Sputnik
                 case "getselectedrows":
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         var list = dg.SelectedRows;//DataGridViewSelectedRowCollection
@@ -90,7 +90,7 @@ namespace Sputnik
                 case "getselectedcolumns":
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         var list = dg.SelectedColumns;//DataGridViewSelectedColumnCollection
@@ -109,7 +109,7 @@ namespace Sputnik
                 case "selectionmode"://1
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         int mode = (int)Params[2].GetSv(paramStack);
@@ -125,7 +125,7 @@ namespace Sputnik
                 case "getvalue"://2 get a cell as string
                     #region Code
                     if (Params.Count != 4)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 4 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 4 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
 
@@ -150,7 +150,7 @@ namespace Sputnik
                 case "setvalue"://3 sets a row item
                     #region Code
                     if (Params.Count != 5)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 5 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 5 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
 
@@ -175,7 +175,7 @@ namespace Sputnik
                 case "addcolumn"://4 adds a column
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
 
@@ -192,7 +192,7 @@ namespace Sputnik
                 case "insertcolumn"://5 adds/inserts a column
                     #region Code
                     if (Params.Count != 4)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 4 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 4 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         int index = (int)Params[2].GetSv(paramStack);
@@ -216,7 +216,7 @@ namespace Sputnik
                 case "delcolumn"://6 deletes a column
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         var ov = Params[2].GetSv(paramStack);
@@ -234,7 +234,7 @@ namespace Sputnik
                 case "delcolumnat"://7 deletes a column at
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         int index = (int)Params[2].GetSv(paramStack);
@@ -253,7 +253,7 @@ namespace Sputnik
                 case "delrow"://8 deletes a row
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         int index = (int)Params[2].GetSv(paramStack);
@@ -275,7 +275,7 @@ namespace Sputnik
                 case "clearrows"://9 clears rows
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         dg.Rows.Clear();
@@ -287,7 +287,7 @@ namespace Sputnik
                 case "clearcolumns"://10 clears columns
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         dg.Columns.Clear();
@@ -299,7 +299,7 @@ namespace Sputnik
                 case "clear"://11 clears everything
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
                         dg.Rows.Clear();
@@ -312,7 +312,7 @@ namespace Sputnik
                 case "getcolumns":
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
                         rs.Sv.SetValueArray();
                         AV arr = rs.Sv.GetArray();
@@ -329,7 +329,7 @@ namespace Sputnik
                 case "columns":
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
 
                         var dg = (DataGridView)gui_obj.MyObj;
@@ -340,7 +340,7 @@ namespace Sputnik
                 case "rows":
                     #region Code
                     if (Params.Count != 2)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 2 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 2 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
 
@@ -354,7 +354,7 @@ namespace Sputnik
                 case "addrow"://15 adds a row with data(array of the same length)
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     {
                         SV subvar = Params[2].GetSv(paramStack);
                         
@@ -374,7 +374,7 @@ namespace Sputnik
                             //check
                             if (data.Count != dg.Columns.Count)
                             {
-                                mystack.ThrowException(myToken, SError.A_AccessViolationException4, Name + "() [" + attrib + "] param is invalid it must an array of same size as the columns");
+                                mystack.ThrowException(myToken, StackErrors.ErrAccessViolation, Name + "() [" + attrib + "] param is invalid it must an array of same size as the columns");
                                 return;
                             }
                             //add
@@ -384,7 +384,7 @@ namespace Sputnik
                         }
                         else
                         {
-                            mystack.ThrowException(myToken, SError.A_AccessViolationException4, Name + "() [" + attrib + "] param is invalid it must an array");
+                            mystack.ThrowException(myToken, StackErrors.ErrAccessViolation, Name + "() [" + attrib + "] param is invalid it must an array");
                             return;
                         }
                         rs.Sv.SetValueBool(true);
@@ -394,7 +394,7 @@ namespace Sputnik
                 case "insertrow"://5 adds/inserts a row with data(array of the same length)
                     #region Code
                     if (Params.Count != 4)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 4 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 4 params"); return; }
                     {
                         SV subvar = Params[3].GetSv(paramStack);
 
@@ -406,7 +406,7 @@ namespace Sputnik
 
                         if ((index < 0) || (index > max))
                         {
-                            mystack.ThrowException(myToken, SError.A_AccessViolationException4, Name + "() [" + index + "] insert at location is invalid");
+                            mystack.ThrowException(myToken, StackErrors.ErrAccessViolation, Name + "() [" + index + "] insert at location is invalid");
                             return;
                         }
 
@@ -423,7 +423,7 @@ namespace Sputnik
                             //check
                             if (data.Count != dg.Columns.Count)
                             {
-                                mystack.ThrowException(myToken, SError.A_AccessViolationException4, Name + "() [" + attrib + "] param is invalid it must an array of same size as the columns");
+                                mystack.ThrowException(myToken, StackErrors.ErrAccessViolation, Name + "() [" + attrib + "] param is invalid it must an array of same size as the columns");
                                 return;
                             }
                             //add
@@ -433,7 +433,7 @@ namespace Sputnik
                         }
                         else
                         {
-                            mystack.ThrowException(myToken, SError.A_AccessViolationException4, Name + "() [" + attrib + "] param is invalid it must an array");
+                            mystack.ThrowException(myToken, StackErrors.ErrAccessViolation, Name + "() [" + attrib + "] param is invalid it must an array");
                             return;
                         }
                         rs.Sv.SetValueBool(true);
@@ -443,7 +443,7 @@ namespace Sputnik
                 case "setcolumns"://6 adds/inserts columns with an array of strings
                     #region Code
                     if (Params.Count != 3)
-                    { mystack.ThrowException(myToken, SError.A_ToFewParams3, Name + "() [" + attrib + "] requires 3 params"); return; }
+                    { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     {
                         SV subvar = Params[2].GetSv(paramStack);
                         
@@ -471,7 +471,7 @@ namespace Sputnik
                     return;
                 #endregion
                 default:
-                    mystack.ThrowException(myToken, SError.A_InvalidCast9, Name + "() could not get prop '" + attrib + "'");
+                    mystack.ThrowException(myToken, StackErrors.ErrBadCast, Name + "() could not get prop '" + attrib + "'");
                     break;
             }
         }
