@@ -36,7 +36,7 @@ namespace Sputnik {
 
             SV sv = Params[0].GetSv(paramStack);
             OV ov = sv.GetObject();
-            if (sv.DataType() != SvType.Object || !ov.IsGuiObject() || (ov.GetGuiObject() as GuiObject).Type() != GuiObjectType.CodeBox) {
+            if (sv.DataType() != SvType.OBJECT || !ov.IsGuiObject() || (ov.GetGuiObject() as GuiObject).Type() != GuiObjectType.CodeBox) {
                 mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound,
                     Name + "() No GUI Object (Or GUI CodeBox) found on variable");
                 return;
@@ -185,7 +185,7 @@ namespace Sputnik {
                                     tb2.SelectionStart = 0;
                                     tb2.SelectionLength = 0;
                                     break;
-                                case SvType.Object:
+                                case SvType.OBJECT:
                                     OV rangeOv = semiNull.GetObject();
                                     if (rangeOv.Object() is Range) {
                                         tb2.Selection = rangeOv.Object() as Range;
@@ -783,7 +783,7 @@ namespace Sputnik {
                         case 3:
                             var tb = (FastColoredTextBoxNS.FastColoredTextBox)guiObj.MyObj;
                             SV tmp = Params[2].GetSv(paramStack);
-                            if (tmp.DataType() != SvType.Object) {
+                            if (tmp.DataType() != SvType.OBJECT) {
                                 rs.Sv.SetValueBool(false);
                                 return;
                             }

@@ -20,7 +20,7 @@ namespace Sputnik
 			SV Var = Params[0].GetSv(paramStack);
 			OV Obj = Var.GetObject();
 
-			if ( (Var.DataType() == SvType.SV_OBJECT) && OvExtender.IsGuiObject( Obj) && OvExtender.GetGuiObject(Obj).Type()==GuiObjectType.Checkbox)
+			if ( (Var.DataType() == SvType.OBJECT) && OvExtender.IsGuiObject( Obj) && OvExtender.GetGuiObject(Obj).Type()==GuiObjectType.Checkbox)
 			{
 				GuiObject shad = OvExtender.GetGuiObject(Obj);
 				String pname = ((String)Params[1].GetSv(paramStack)).ToLower();

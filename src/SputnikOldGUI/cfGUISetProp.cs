@@ -19,7 +19,7 @@ namespace Sputnik
 			OV Obj = Var.GetObject();
 			rs.Sv.SetValueBool(false);
 
-			if ((Var.DataType() == SvType.SV_OBJECT) && OvExtender.IsGuiObject(Obj))
+			if ((Var.DataType() == SvType.OBJECT) && OvExtender.IsGuiObject(Obj))
 			{
 				GuiObject shad = OvExtender.GetGuiObject(Obj);
 				object dotnet = shad.MyObj;
@@ -50,7 +50,7 @@ namespace Sputnik
 		public static bool SetOjectDataFromSv( PropertyInfo prop, object a, SV value )
 		{
 			// if the PropType matches then we can just use it
-			if (value.DataType() == SvType.SV_OBJECT && value.GetObject().Object().GetType().Name == prop.PropertyType.Name)
+			if (value.DataType() == SvType.OBJECT && value.GetObject().Object().GetType().Name == prop.PropertyType.Name)
 			{
 				prop.SetValue(a, value.GetObject().Object(), null);
 				return true;
@@ -84,7 +84,7 @@ namespace Sputnik
 			else if (prop.PropertyType == typeof(Font))
 			{
 				if (((String)value).ToLower() == "default") prop.SetValue(a, null, null);
-				else if (value.DataType() == SvType.SV_OBJECT && OvExtender.IsGuiObject(value.GetObject()))
+				else if (value.DataType() == SvType.OBJECT && OvExtender.IsGuiObject(value.GetObject()))
 				{
 					GuiObject shad = OvExtender.GetGuiObject(value.GetObject());
 					if (shad.Type() == GuiObjectType.Font) prop.SetValue(a, shad.MyObj, null);
@@ -94,7 +94,7 @@ namespace Sputnik
 			}
 			else if (prop.PropertyType == typeof(ContextMenu))
 			{
-				if (value.DataType() == SvType.SV_OBJECT && OvExtender.IsGuiObject(value.GetObject()))
+				if (value.DataType() == SvType.OBJECT && OvExtender.IsGuiObject(value.GetObject()))
 				{
 					GuiObject shad = OvExtender.GetGuiObject(value.GetObject());
 					if (shad.Type() == GuiObjectType.ContextMenu) prop.SetValue(a, shad.MyObj, null);
@@ -102,7 +102,7 @@ namespace Sputnik
 			}
 			else if (prop.PropertyType == typeof(MainMenu))
 			{
-				if (value.DataType() == SvType.SV_OBJECT && OvExtender.IsGuiObject(value.GetObject()))
+				if (value.DataType() == SvType.OBJECT && OvExtender.IsGuiObject(value.GetObject()))
 				{
 					GuiObject shad = OvExtender.GetGuiObject(value.GetObject());
 					if (shad.Type() == GuiObjectType.Menu) prop.SetValue(a, shad.MyObj, null);
@@ -134,7 +134,7 @@ namespace Sputnik
 			else if (prop.PropertyType == typeof(Point))
 			{
 				Point newSize = new Point(0, 0);
-				if (value.DataType() == SvType.SV_ARRAY)
+				if (value.DataType() == SvType.ARRAY)
 				{
 					AV Array = value.GetArray();
 					SV size = Array.Get("0");
@@ -147,7 +147,7 @@ namespace Sputnik
 			else if (prop.PropertyType == typeof(Size))
 			{
 				Size newSize = new Size();
-				if (value.DataType() == SvType.SV_ARRAY)
+				if (value.DataType() == SvType.ARRAY)
 				{
 					AV Array = value.GetArray();
 					SV size = Array.Get("0");

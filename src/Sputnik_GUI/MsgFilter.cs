@@ -26,7 +26,7 @@ namespace Sputnik
 
                 MyRs = new ReturnStruct()
                 {
-                    Flag = ReturnFlag.RF_NORMAL,
+                    Flag = ReturnFlag.NONE,
                     MyThread = "",
                     Sv = new SV(),
                     Breaks = 0
@@ -58,16 +58,16 @@ namespace Sputnik
                 {
                     MyRs.Sv.SetValueStringRef("");
 
-                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "hwnd", new SV(m.HWnd), OperatorType.OP_EQ, MyStack);
-                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "lparam", new SV(m.LParam), OperatorType.OP_EQ, MyStack);
-                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "wparam", new SV(m.WParam), OperatorType.OP_EQ, MyStack);
-                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "msg", new SV((long)m.Msg), OperatorType.OP_EQ, MyStack);
+                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "hwnd", new SV(m.HWnd), OperatorType.Let, MyStack);
+                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "lparam", new SV(m.LParam), OperatorType.Let, MyStack);
+                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "wparam", new SV(m.WParam), OperatorType.Let, MyStack);
+                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "msg", new SV((long)m.Msg), OperatorType.Let, MyStack);
 
                     if (ParamSv != null)
-                        VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "param", ParamSv, OperatorType.OP_EQ, MyStack);
+                        VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "param", ParamSv, OperatorType.Let, MyStack);
 
                     MyRs.Breaks = 0;
-                    MyRs.Flag = ReturnFlag.RF_NORMAL;
+                    MyRs.Flag = ReturnFlag.NONE;
                     MyStack.ResetException();
                     MyStack.ExecuteDecls(MyRs, Decls);
                     if ((int)MyRs.Sv > 0)

@@ -29,7 +29,7 @@ namespace Sputnik
             int x = (int)Params[1].GetSv(paramStack);
             int y = (int)Params[2].GetSv(paramStack);
 
-            if (ctrlVar.DataType() != SvType.Object)
+            if (ctrlVar.DataType() != SvType.OBJECT)
             {
                 rs.Sv.SetValueNull();
                 return;

@@ -38,7 +38,7 @@ namespace Sputnik
 
             Color c = ColorTranslator.FromOle(icol);
 
-            if (ctrlVar.DataType() != SvType.Object)
+            if (ctrlVar.DataType() != SvType.OBJECT)
             {
                 rs.Sv.SetValueBool(false);
                 return;

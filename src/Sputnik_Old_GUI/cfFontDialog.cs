@@ -35,7 +35,7 @@ namespace Sputnik
                 if (Params.Count == 1)
                 {
                     SV param1 = Params[0].GetSv(paramStack);
-                    if (param1.DataType() == SvType.Object)
+                    if (param1.DataType() == SvType.OBJECT)
                     {
                         OV ov = param1.GetObject();
                         object obj = ov.IsGuiObject() ? ov.GetGuiObject().MyObj : ov.Object();

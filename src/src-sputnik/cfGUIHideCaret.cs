@@ -27,7 +27,7 @@ namespace Sputnik
 
                 OV objV = paramSV.GetObject();
 
-                if (paramSV.DataType() == SvType.DT_OBJECT && objV.IsGuiObject())
+                if (paramSV.DataType() == SvType.OBJECT && objV.IsGuiObject())
                 {
                     GuiObject guiObj = objV.GetGuiObject();
                     object thisObj = guiObj.MyObj;

@@ -23,7 +23,7 @@ namespace Sputnik
                 SV paramSV = Params[0].GetSv(paramStack);
                 OV paramOV = paramSV.GetObject();
 
-                if (paramSV.DataType() == SvType.DT_OBJECT && paramOV.IsGuiObject())
+                if (paramSV.DataType() == SvType.OBJECT && paramOV.IsGuiObject())
                 {
                     GuiObject thisObject = paramOV.GetGuiObject();
                     string paramLinkType = ((string)Params[1].GetSv(paramStack));

@@ -23,7 +23,7 @@ namespace Sputnik
             {
                 SV paramSV = Params[0].GetSv(paramStack);
 
-                if (paramSV.DataType() == SvType.DT_OBJECT && paramSV.GetObject().IsGuiObject())
+                if (paramSV.DataType() == SvType.OBJECT && paramSV.GetObject().IsGuiObject())
                 {
                     GuiObject guiObj = paramSV.GetObject().GetGuiObject();
                     switch (guiObj.Type())

@@ -24,14 +24,14 @@ namespace Sputnik
                 SV paramSV = Params[0].GetSv(paramStack);
                 SV obj1SV = Params[1].GetSv(paramStack);
 
-                if (paramSV.DataType() == SvType.DT_OBJECT && paramSV.GetObject().IsGuiObject())
+                if (paramSV.DataType() == SvType.OBJECT && paramSV.GetObject().IsGuiObject())
                 {
                     GuiObject guiObj = paramSV.GetObject().GetGuiObject();
                     switch (guiObj.Type())
                     {
                         case GuiObjectType.Window:
                             SpkWindow cCForm1 = (SpkWindow)guiObj.MyObj;
-                            if (obj1SV.DataType() == SvType.DT_OBJECT && obj1SV.GetObject().IsGuiObject())
+                            if (obj1SV.DataType() == SvType.OBJECT && obj1SV.GetObject().IsGuiObject())
                             {
                                 GuiObject guiObj1 = obj1SV.GetObject().GetGuiObject();
                                 switch (guiObj1.Type())

@@ -11,13 +11,7 @@ namespace Sputnik
         STRING,
         BYTESTR,
         ARRAY,
-        Array = ARRAY,
-        SV_ARRAY = ARRAY,
-        OBJECT,
-        Object = OBJECT,
-        DT_OBJECT = OBJECT,
-        SV_OBJECT = OBJECT,
-        sv_object = OBJECT
+        OBJECT
     }
 
     public enum StackErrors
@@ -39,8 +33,7 @@ namespace Sputnik
 
     public enum ReturnFlag
     {
-        NONE,
-        RF_NORMAL = NONE
+        NONE
     }
 
     public enum VarScope
@@ -51,7 +44,6 @@ namespace Sputnik
 
     public enum OperatorType
     {
-        Let,
-        OP_EQ = Let
+        Let
     }
 }

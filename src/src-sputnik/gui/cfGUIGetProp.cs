@@ -26,7 +26,7 @@ namespace Sputnik
                 OV paramOV = paramSV.GetObject();
 
 
-                if (paramSV.DataType() == SvType.DT_OBJECT && paramOV.IsGuiObject())
+                if (paramSV.DataType() == SvType.OBJECT && paramOV.IsGuiObject())
                 {
                     GuiObject thisObject = paramOV.GetGuiObject();
                     object thisObj = thisObject.MyObj;

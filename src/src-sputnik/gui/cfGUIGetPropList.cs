@@ -33,7 +33,7 @@ namespace Sputnik
 
 
 
-                if (paramSV.DataType() == SvType.DT_OBJECT && paramOV.IsGuiObject())
+                if (paramSV.DataType() == SvType.OBJECT && paramOV.IsGuiObject())
                 {
                     GuiObject thisObject = paramOV.GetGuiObject();
                     object thisObj = thisObject.MyObj;

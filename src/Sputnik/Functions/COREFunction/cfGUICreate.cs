@@ -117,7 +117,7 @@ namespace Sputnik
                         }
 
                         SV parentGui = Params[1].GetSv(paramStack);
-                        if (parentGui.DataType() == SvType.sv_object && parentGui.GetObject().IsGuiObject())
+                        if (parentGui.DataType() == SvType.OBJECT && parentGui.GetObject().IsGuiObject())
                         {
                             GuiObject parentGuio = parentGui.GetObject().GetGuiObject();
                             if (parentGuio.Type() != GuiObjectType.Tabsheet || !(parentGuio.MyObj is TabControl))
@@ -205,7 +205,7 @@ namespace Sputnik
                         { mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires at least 2 params"); return; }
 
                         SV parentGui = Params[1].GetSv(paramStack);
-                        if (parentGui.DataType() == SvType.sv_object && parentGui.GetObject().IsGuiObject())
+                        if (parentGui.DataType() == SvType.OBJECT && parentGui.GetObject().IsGuiObject())
                         {
                             GuiObject parentGuio = parentGui.GetObject().GetGuiObject();
                             // check if disposed

@@ -22,7 +22,7 @@ namespace Sputnik
 
             SV o = Params[0].GetSv(paramStack);
             OV ov = o.GetObject();
-            if (o.DataType() == SvType.Object && ov.IsGuiObject() && ov.GetGuiObject().Type() == GuiObjectType.RichTextbox)
+            if (o.DataType() == SvType.OBJECT && ov.IsGuiObject() && ov.GetGuiObject().Type() == GuiObjectType.RichTextbox)
             {
                 GuiObject Sgo = ov.GetGuiObject();
                 String type = ((String)Params[1].GetSv(paramStack)).ToLower();

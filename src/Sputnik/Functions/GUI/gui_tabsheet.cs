@@ -20,7 +20,7 @@ namespace Sputnik
 
             SV o = Params[0].GetSv(paramStack);
             OV ov = o.GetObject();
-            if (o.DataType() == SvType.Object && ov.IsGuiObject() && ov.GetGuiObject().Type() == GuiObjectType.Tabsheet)
+            if (o.DataType() == SvType.OBJECT && ov.IsGuiObject() && ov.GetGuiObject().Type() == GuiObjectType.Tabsheet)
             {
                 GuiObject Sgo = ov.GetGuiObject();
                 TabControl tc = (TabControl)Sgo.MyObj;
@@ -37,7 +37,7 @@ namespace Sputnik
                             try
                             {
                                 SV spl = Params[2].GetSv(paramStack);
-                                if (spl.DataType() != SvType.Array)
+                                if (spl.DataType() != SvType.ARRAY)
                                 {
                                     mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires array");
                                     return;
@@ -69,7 +69,7 @@ namespace Sputnik
                             try
                             {
                                 SV spl = Params[2].GetSv(paramStack);
-                                if (spl.DataType() != SvType.Array)
+                                if (spl.DataType() != SvType.ARRAY)
                                 {
                                     mystack.ThrowException(myToken, StackErrors.ErrSyntax, Name + "() requires array");
                                     return;

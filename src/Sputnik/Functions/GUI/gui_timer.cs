@@ -20,7 +20,7 @@ namespace Sputnik
 
             SV o = Params[0].GetSv(paramStack);
             OV ov = o.GetObject();
-            if (o.DataType() == SvType.Object && ov.IsGuiObject() && ov.GetGuiObject().Type() == GuiObjectType.Timer)
+            if (o.DataType() == SvType.OBJECT && ov.IsGuiObject() && ov.GetGuiObject().Type() == GuiObjectType.Timer)
             {
                 GuiObject Sgo = ov.GetGuiObject();
                 String what = ((String)Params[1].GetSv(paramStack)).ToLower();

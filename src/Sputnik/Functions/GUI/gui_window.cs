@@ -21,7 +21,7 @@ namespace Sputnik
 
             SV o = Params[0].GetSv(paramStack);
             OV ov = o.GetObject();
-            if (o.DataType() == SvType.Object && ov.IsGuiObject() && ov.GetGuiObject().Type() == GuiObjectType.Window)
+            if (o.DataType() == SvType.OBJECT && ov.IsGuiObject() && ov.GetGuiObject().Type() == GuiObjectType.Window)
             {
                 GuiObject Sgo = ov.GetGuiObject();
                 String what = ((String)Params[1].GetSv(paramStack)).ToLower();
@@ -43,7 +43,7 @@ namespace Sputnik
                                 return;
                             }
                             SV o2 = Params[2].GetSv(paramStack);
-                            if (o2.DataType() == SvType.Object &&
+                            if (o2.DataType() == SvType.OBJECT &&
                                 o2.GetObject().IsGuiObject() &&
                                 o2.GetObject().GetGuiObject().Type() == GuiObjectType.Button &&
                                 ((o2.GetObject().GetGuiObject().MyObj) is Button))
@@ -73,7 +73,7 @@ namespace Sputnik
                                 return;
                             }
                             SV o2 = Params[2].GetSv(paramStack);
-                            if (o2.DataType() == SvType.Object &&
+                            if (o2.DataType() == SvType.OBJECT &&
                                 o2.GetObject().IsGuiObject() &&
                                 o2.GetObject().GetGuiObject().Type() == GuiObjectType.Button &&
                                 ((o2.GetObject().GetGuiObject().MyObj) is Button))
@@ -122,11 +122,11 @@ namespace Sputnik
 
                             try
                             {
-                                if (ico.DataType() != SvType.Object)
+                                if (ico.DataType() != SvType.OBJECT)
                                 {
                                     wnd.Icon = Icon.ExtractAssociatedIcon((String)ico);
                                 }
-                                rs.Sv.SetValueBool(ico.DataType() != SvType.Object);
+                                rs.Sv.SetValueBool(ico.DataType() != SvType.OBJECT);
                             }
                             catch
                             {

@@ -22,7 +22,7 @@ namespace Sputnik
             }
             rs.Sv.SetValueBool(false);
             SV o = Params[0].GetSv(paramStack);
-            if (o.DataType() == SvType.Object && o.GetObject().IsGuiObject())
+            if (o.DataType() == SvType.OBJECT && o.GetObject().IsGuiObject())
             {
                 GuiObject OG = o.GetObject().GetGuiObject();
                 if (OG.MyObj is System.Windows.Forms.Control)
@@ -38,7 +38,7 @@ namespace Sputnik
                     if (Params.Count == 4)
                     {
                         SV bmpsv = Params[3].GetSv(paramStack);
-                        if (bmpsv.DataType() == SvType.Object)
+                        if (bmpsv.DataType() == SvType.OBJECT)
                         {
                             object obj = bmpsv.GetObject().Object();
                             if (obj is System.Drawing.Bitmap)

@@ -52,17 +52,17 @@ namespace Sputnik
         {
             if (UseWndProcDecls && MyStack != null)
             {
-                VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "hwnd", new SV(m.HWnd), OperatorType.OP_EQ, MyStack);
-                VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "lparam", new SV(m.LParam), OperatorType.OP_EQ, MyStack);
-                VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "wparam", new SV(m.WParam), OperatorType.OP_EQ, MyStack);
-                VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "msg", new SV((long)m.Msg), OperatorType.OP_EQ, MyStack);
+                VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "hwnd", new SV(m.HWnd), OperatorType.Let, MyStack);
+                VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "lparam", new SV(m.LParam), OperatorType.Let, MyStack);
+                VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "wparam", new SV(m.WParam), OperatorType.Let, MyStack);
+                VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "msg", new SV((long)m.Msg), OperatorType.Let, MyStack);
 
                 if (UseWndProcParam && WndProcParam != null)
-                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "param", WndProcParam, OperatorType.OP_EQ, MyStack);
+                    VariableTable.SetSv(VarScope.SCOPE_SYSTEM, "param", WndProcParam, OperatorType.Let, MyStack);
 
                 MyRs.Sv.SetValueNull();
                 MyRs.Breaks = 0;
-                MyRs.Flag = ReturnFlag.RF_NORMAL;
+                MyRs.Flag = ReturnFlag.NONE;
                 MyStack.ResetException();
                 MyStack.ExecuteDecls(MyRs, WndProcDecls);
 
