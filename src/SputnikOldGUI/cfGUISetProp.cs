@@ -28,7 +28,7 @@ namespace Sputnik
 				PropertyInfo prop = dotnet.GetType().GetProperty(pname, BindingFlags.Public | BindingFlags.Instance);
 				if (prop != null && prop.CanWrite)
 				{
-					if (SetOjectDataFromSv(prop, dotnet, Value) == false)
+					if (SetObjectDataFromSv(prop, dotnet, Value) == false)
 					{
 						mystack.ThrowException(myToken, StackErrors.ErrCallingFunction, Name + "() prop '" + pname +
 							"' type '" + prop.PropertyType + "' is not supported by Sputnik yet"); return;
@@ -47,7 +47,7 @@ namespace Sputnik
 			}
 		}
 
-		public static bool SetOjectDataFromSv( PropertyInfo prop, object a, SV value )
+		public static bool SetObjectDataFromSv( PropertyInfo prop, object a, SV value )
 		{
 			// if the PropType matches then we can just use it
 			if (value.DataType() == SvType.OBJECT && value.GetObject().Object().GetType().Name == prop.PropertyType.Name)

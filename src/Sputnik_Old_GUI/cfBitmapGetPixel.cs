@@ -25,25 +25,25 @@ namespace Sputnik
                 return;
             }
 
-            SV ctrlVar = Params[0].GetSv(paramStack);
+            SV bitmapVar = Params[0].GetSv(paramStack);
             int x = (int)Params[1].GetSv(paramStack);
             int y = (int)Params[2].GetSv(paramStack);
 
-            if (ctrlVar.DataType() != SvType.OBJECT)
+            if (bitmapVar.DataType() != SvType.OBJECT)
             {
                 rs.Sv.SetValueNull();
                 return;
             }
-            OV ov = ctrlVar.GetObject();
+            OV ov = bitmapVar.GetObject();
             object obj = ov.Object();
-            Bitmap ctrl = obj as Bitmap;
-            if (ctrl == null)
+            Bitmap bitmap = obj as Bitmap;
+            if (bitmap == null)
             {
                 rs.Sv.SetValueNull();
                 return;
             }
 
-            Color c = ctrl.GetPixel(x, y);
+            Color c = bitmap.GetPixel(x, y);
 
             DotNet.ObjectToSv(rs.Sv, c);
             return;

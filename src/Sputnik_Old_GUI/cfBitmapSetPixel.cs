@@ -26,7 +26,7 @@ namespace Sputnik
                 return;
             }
 
-            SV ctrlVar = Params[0].GetSv(paramStack);
+            SV bitmapVar = Params[0].GetSv(paramStack);
             int x = (int)Params[1].GetSv(paramStack);
             int y = (int)Params[2].GetSv(paramStack);
             int colour = (int)Params[3].GetSv(paramStack);
@@ -38,21 +38,21 @@ namespace Sputnik
 
             Color c = ColorTranslator.FromOle(icol);
 
-            if (ctrlVar.DataType() != SvType.OBJECT)
+            if (bitmapVar.DataType() != SvType.OBJECT)
             {
                 rs.Sv.SetValueBool(false);
                 return;
             }
-            OV ov = ctrlVar.GetObject();
+            OV ov = bitmapVar.GetObject();
             object obj = ov.Object();
-            Bitmap ctrl = obj as Bitmap;
-            if (ctrl == null)
+            Bitmap bitmap = obj as Bitmap;
+            if (bitmap == null)
             {
                 rs.Sv.SetValueBool(false);
                 return;
             }
 
-            ctrl.SetPixel(x, y, c);
+            bitmap.SetPixel(x, y, c);
             rs.Sv.SetValueBool(true);
             return;
         }

@@ -10,10 +10,10 @@ namespace Sputnik {
         public override string Name {  get { return "guihotkeybox"; } }
         public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken) { 
             if (Params.Count >= 2) {
-                SV sramvariable = Params[0].GetSv(paramStack);
-                OV oramvariable = sramvariable.GetObject();
-                if (sramvariable.DataType() == SvType.OBJECT && (oramvariable).IsGuiObject() && (oramvariable).GetGuiObject().Type() == GuiObjectType.HotkeyBox) {
-                    GuiObject GOb = (oramvariable).GetGuiObject();
+                SV paramSV = Params[0].GetSv(paramStack);
+                OV paramOV = paramSV.GetObject();
+                if (paramSV.DataType() == SvType.OBJECT && paramOV.IsGuiObject() && paramOV.GetGuiObject().Type() == GuiObjectType.HotkeyBox) {
+                    GuiObject GOb = paramOV.GetGuiObject();
                     string prop = ((string)Params[1].GetSv(paramStack)).ToLower();
                     switch (prop) {
                         case "clear": {

@@ -11,10 +11,10 @@ namespace Sputnik {
         public override string Name {  get { return "guipicturebox"; } }
         public override void Call(ReturnStruct rs, List<Computable> Params, STACK paramStack, STACK mystack, IToken myToken) {
             if (Params.Count >= 2) {
-                SV sramvariable = Params[0].GetSv(paramStack);
-                OV oramvariable = sramvariable.GetObject();
-                if (sramvariable.DataType() == SvType.OBJECT && (oramvariable).IsGuiObject() && (oramvariable).GetGuiObject().Type() == GuiObjectType.Picturebox) {
-                    GuiObject GOb = (oramvariable).GetGuiObject();
+                SV paramSV = Params[0].GetSv(paramStack);
+                OV paramOV = paramSV.GetObject();
+                if (paramSV.DataType() == SvType.OBJECT && paramOV.IsGuiObject() && paramOV.GetGuiObject().Type() == GuiObjectType.Picturebox) {
+                    GuiObject GOb = paramOV.GetGuiObject();
                     string prop = ((string)Params[1].GetSv(paramStack)).ToLower();
                     switch (prop) {
                         case "load": {
@@ -31,26 +31,26 @@ namespace Sputnik {
                                                             rs.Sv.SetValueBool(true); break;
                                                         }
                                                     case SvType.OBJECT: {
-                                                            OV oramvariable2 = loadSrc.GetObject();
-                                                            if (oramvariable2.IsDisposed) { PBx.Load((string)loadSrc); rs.Sv.SetValueBool(true); break; }
-                                                            if (oramvariable2.IsGuiObject()) {
-                                                                GuiObject OOb = oramvariable2.GetGuiObject();
+                                                            OV loadOV = loadSrc.GetObject();
+                                                            if (loadOV.IsDisposed) { PBx.Load((string)loadSrc); rs.Sv.SetValueBool(true); break; }
+                                                            if (loadOV.IsGuiObject()) {
+                                                                GuiObject OOb = loadOV.GetGuiObject();
                                                                 if (OOb.MyObj is PictureBox) {
                                                                     PictureBox sPBx = OOb.MyObj as PictureBox;
                                                                     PBx.Image = sPBx.Image;
                                                                     rs.Sv.SetValueBool(true); break;
                                                                 } else { rs.Sv.SetValueBool(false); mystack.ThrowException(myToken, StackErrors.ErrBadOperator, Name + "() failed to use prop '" + prop + "'"); break; }
                                                             } else {
-                                                                object oram = loadSrc.GetObject().Object();
-                                                                if (oram is Image) {
-                                                                    PBx.Image = oram as Image;
+                                                                object loadObj = loadSrc.GetObject().Object();
+                                                                if (loadObj is Image) {
+                                                                    PBx.Image = loadObj as Image;
                                                                     rs.Sv.SetValueBool(true); break;
                                                                 } else { rs.Sv.SetValueBool(false); mystack.ThrowException(myToken, StackErrors.ErrBadOperator, Name + "() failed to use prop '" + prop + "'"); break; }
                                                             }
                                                         }
                                                     default: {
-                                                            string sOram = (string)loadSrc;
-                                                            PBx.Load(sOram);
+                                                            string path = (string)loadSrc;
+                                                            PBx.Load(path);
                                                             rs.Sv.SetValueBool(true); break;
                                                         }
                                                 }

@@ -29,10 +29,10 @@ namespace Sputnik
                     switch (guiObj.Type())
                     {
                         case GuiObjectType.Window:
-                            SpkWindow cCForm1 = guiObj.MyObj as SpkWindow;
-                            if (cCForm1 != null)
+                            SpkWindow window = guiObj.MyObj as SpkWindow;
+                            if (window != null)
                             {
-                                cCForm1.SpkLoad();
+                                window.SpkLoad();
                                 rs.Sv.SetValueBool(true);
                             }
                             else

@@ -30,16 +30,16 @@ namespace Sputnik
                     switch (guiObj.Type())
                     {
                         case GuiObjectType.Window:
-                            SpkWindow cCForm1 = (SpkWindow)guiObj.MyObj;
+                            SpkWindow window = (SpkWindow)guiObj.MyObj;
                             if (obj1SV.DataType() == SvType.OBJECT && obj1SV.GetObject().IsGuiObject())
                             {
                                 GuiObject guiObj1 = obj1SV.GetObject().GetGuiObject();
                                 switch (guiObj1.Type())
                                 {
                                     case GuiObjectType.Window:
-                                        SpkWindow cCForm2 = (SpkWindow)guiObj1.MyObj;
+                                        SpkWindow parentWindow = (SpkWindow)guiObj1.MyObj;
 
-                                        cCForm1.MdiParent = cCForm2;
+                                        window.MdiParent = parentWindow;
                                         rs.Sv.SetValueBool(true);
                                         break;
 

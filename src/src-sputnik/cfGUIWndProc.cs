@@ -31,25 +31,25 @@ namespace Sputnik
                     switch (guiObj.Type())
                     {
                         case GuiObjectType.Window:
-                            SpkWindow cCForm1 = (SpkWindow)guiObj.MyObj;
+                            SpkWindow window = (SpkWindow)guiObj.MyObj;
 
                             GuiWndProcCalls++;                          
                             Start cs = mystack.MySputnik.P.Parse("(GUIWndProc " + GuiWndProcCalls + ")", (string)Params[1].GetSv(paramStack), false);
                             if (cs != null)
                             {
-                                cCForm1.MyRs = new ReturnStruct();
-                                cCForm1.MyRs.Breaks = 0;
-                                cCForm1.MyRs.Sv = new SV();
-                                cCForm1.MyStack = new STACK(mystack.MySputnik, mystack.MyInterp, true);
-                                cCForm1.WndProcDecls = cs.Decls.DeclList;
+                                window.MyRs = new ReturnStruct();
+                                window.MyRs.Breaks = 0;
+                                window.MyRs.Sv = new SV();
+                                window.MyStack = new STACK(mystack.MySputnik, mystack.MyInterp, true);
+                                window.WndProcDecls = cs.Decls.DeclList;
                                 if (Params.Count == 3)
                                 {
-                                    cCForm1.UseWndProcParam = true;
-                                    cCForm1.WndProcParam = new SV(Params[2].GetSv(paramStack), false);
+                                    window.UseWndProcParam = true;
+                                    window.WndProcParam = new SV(Params[2].GetSv(paramStack), false);
                                 }
-                                else cCForm1.UseWndProcParam = false;
+                                else window.UseWndProcParam = false;
 
-                                cCForm1.UseWndProcDecls = true;
+                                window.UseWndProcDecls = true;
 
                                 rs.Sv.SetValueBool(true);
                             }

@@ -43,10 +43,10 @@ namespace Sputnik
                     PropertyInfo[] props = thisObj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance);
 
 
-                    int GetFlags = 0;
+                    int flags = 0;
                     if (Params.Count >= 3)
                     {
-                        GetFlags = (int)Params[2].GetSv(paramStack);
+                        flags = (int)Params[2].GetSv(paramStack);
                     }
 
                     foreach (var prop in props)
@@ -64,7 +64,7 @@ namespace Sputnik
                             }
                         }
 
-                        switch (GetFlags)
+                        switch (flags)
                         {
                             case 0:
                                 {

@@ -151,10 +151,10 @@ namespace Sputnik
                                     }
                                 case 3:
                                     {
-                                        Int64 blah = Params[2].GetSv(paramStack).ToInt64(false);
-                                        if (blah <= 5 && blah >= 1)
+                                        Int64 style = Params[2].GetSv(paramStack).ToInt64(false);
+                                        if (style <= 5 && style >= 1)
                                         {
-                                            switch ((Int32)(blah - 1))
+                                            switch ((Int32)(style - 1))
                                             {
                                                 case 0:
                                                     wnd.FormBorderStyle = FormBorderStyle.FixedSingle;

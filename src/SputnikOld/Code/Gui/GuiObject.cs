@@ -555,7 +555,7 @@ namespace Sputnik
                         {
                             if (_vType == GuiObjectType.Datagrid)
                             {
-                                (MyObj as DataGridView).UserDeletedRow += new DataGridViewRowEventHandler(LinktDeletedRow);
+                                (MyObj as DataGridView).UserDeletedRow += new DataGridViewRowEventHandler(LinkDeletedRow);
                                 SetLinkCode(GuiLinkType.DeletedRow, linkCode, linkThis, mystack);
                                 return true;
                             }
@@ -957,7 +957,7 @@ namespace Sputnik
             DoLink(sender, e, GuiLinkType.CellEndEdit);
         }
 
-        void LinktDeletedRow(object sender, EventArgs e)
+        void LinkDeletedRow(object sender, EventArgs e)
         {
             DoLink(sender, e, GuiLinkType.DeletedRow);
         }
