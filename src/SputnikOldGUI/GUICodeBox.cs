@@ -36,12 +36,12 @@ namespace Sputnik {
 
             SV sv = Params[0].GetSv(paramStack);
             OV ov = sv.GetObject();
-            if (sv.DataType() != SvType.OBJECT || !ov.IsGuiObject() || (ov.GetGuiObject() as GuiObject).Type() != GuiObjectType.CodeBox) {
+            if (sv.DataType() != SvType.OBJECT || !ov.IsGuiObject() || ov.GetGuiObject().Type() != GuiObjectType.CodeBox) {
                 mystack.ThrowException(myToken, StackErrors.ErrPropertyNotFound,
                     Name + "() No GUI Object (Or GUI CodeBox) found on variable");
                 return;
             }
-            GuiObject guiObj = ov.GetGuiObject() as GuiObject;
+            GuiObject guiObj = ov.GetGuiObject();
 
             string name = ((string)Params[1].GetSv(paramStack)).ToLower();
             switch (name) {

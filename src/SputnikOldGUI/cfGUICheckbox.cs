@@ -65,7 +65,7 @@ namespace Sputnik
 							}
 							if (Params.Count == 3)	// Set
 							{
-								cb3.CheckState = (CheckState)(int)Params[2].GetSv(paramStack).ToInt64();
+								cb3.CheckState = (CheckState)Params[2].GetSv(paramStack).ToInt64();
 								rs.Sv.SetValueBool(true);
 								return;
 							}

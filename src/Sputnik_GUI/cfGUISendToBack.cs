@@ -21,7 +21,7 @@ namespace Sputnik
             if (Params.Count != 1)
             {
                 rs.Sv.SetValueNull();
-                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, String.Format("{0}{1}", Name, "() requires 1 param"));
+                mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() requires 1 param");
                 return;
             }
 
@@ -30,7 +30,7 @@ namespace Sputnik
 
             if (sv.DataType() == SvType.OBJECT && OvExtender.IsGuiObject(mov))
             {
-                GuiObject go = ((GuiObject)(mov.Object()));
+                GuiObject go = mov.GetGuiObject();
 
                 Object obj = go.MyObj;
 
@@ -48,7 +48,7 @@ namespace Sputnik
             else
             {
                 rs.Sv.SetValueNull();
-                mystack.ThrowException(myToken, StackErrors.ErrWrongVariableType, String.Format("{0}{1}", Name, "() No GUI Object found on variable"));
+                mystack.ThrowException(myToken, StackErrors.ErrWrongVariableType, Name + "() No GUI Object found on variable");
             }
         }
 

@@ -25,7 +25,7 @@ namespace Sputnik
                 OV ov = parentsv.GetObject();
 
                 if (OvExtender.IsGuiObject(ov))
-                    rs.Sv.SetValueInt64((long)(int)((GuiObject)(ov.Object())).Type());
+                    rs.Sv.SetValueInt64((long)ov.GetGuiObject().Type());
                 else
                     rs.Sv.SetValueInt64(-1);
             }

@@ -24,9 +24,8 @@ namespace Sputnik
             {
                 if (Params.Count == 2)
                 {
-                    String res = (String)Params[1].GetSv(paramStack);
-                    String type = res.ToLower();
-                    GuiObject go = ((GuiObject)(parentsv.GetObject().Object()));
+                    String type = ((String)Params[1].GetSv(paramStack)).ToLower();
+                    GuiObject go = parentsv.GetObject().GetGuiObject();
                     rs.Sv.SetValueBool(go.Type().ToString().ToLower() == type);
                 }
                 else

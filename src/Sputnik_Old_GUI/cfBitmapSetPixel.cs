@@ -32,9 +32,8 @@ namespace Sputnik
             int colour = (int)Params[3].GetSv(paramStack);
 
             // Change from Sputnik RGB format to .NET BGR format - V.V. IMPORTANT
-            int col = colour;
-            int icol = ((col & 0xFF) << 16) | (col & 0xFF00)
-                     | ((col & 0xFF0000) >> 16);
+            int icol = ((colour & 0xFF) << 16) | (colour & 0xFF00)
+                     | ((colour & 0xFF0000) >> 16);
 
             Color c = ColorTranslator.FromOle(icol);
 

@@ -39,7 +39,7 @@ namespace Sputnik {
                                             return;
                                         }
                                     case 3: {
-                                            HBx.Hotkey = (Keys)(int)(Params[2].GetSv(paramStack).ToInt64(false));
+                                            HBx.Hotkey = (Keys)Params[2].GetSv(paramStack).ToInt64(false);
                                             rs.Sv.SetValueBool(true);
                                             return;
                                         }
@@ -58,7 +58,7 @@ namespace Sputnik {
                                             return;
                                         }
                                     case 3: {
-                                            HBx.HotkeyModifiers = (Keys)(int)(Params[2].GetSv(paramStack).ToInt64(false));
+                                            HBx.HotkeyModifiers = (Keys)Params[2].GetSv(paramStack).ToInt64(false);
                                             rs.Sv.SetValueBool(true);
                                             return;
                                         }

@@ -40,11 +40,11 @@ namespace Sputnik
                         var guish = new SpkWindow() { Name = "", Text = text, Width = width, Height = height, StartPosition = FormStartPosition.Manual };
                         switch (border)
                         {
-                            case 0: guish.FormBorderStyle = FormBorderStyle.None; break;
-                            case 1: guish.FormBorderStyle = FormBorderStyle.FixedSingle; guish.MaximizeBox = false; break;
-                            case 2: guish.FormBorderStyle = FormBorderStyle.Fixed3D; guish.MaximizeBox = false; break;
-                            case 3: guish.FormBorderStyle = FormBorderStyle.FixedDialog; guish.MaximizeBox = false; break;
-                            case 4: guish.FormBorderStyle = FormBorderStyle.Sizable; break;
+                            case (int)FormBorderStyle.None: guish.FormBorderStyle = FormBorderStyle.None; break;
+                            case (int)FormBorderStyle.FixedSingle: guish.FormBorderStyle = FormBorderStyle.FixedSingle; guish.MaximizeBox = false; break;
+                            case (int)FormBorderStyle.Fixed3D: guish.FormBorderStyle = FormBorderStyle.Fixed3D; guish.MaximizeBox = false; break;
+                            case (int)FormBorderStyle.FixedDialog: guish.FormBorderStyle = FormBorderStyle.FixedDialog; guish.MaximizeBox = false; break;
+                            case (int)FormBorderStyle.Sizable: guish.FormBorderStyle = FormBorderStyle.Sizable; break;
                             case (int)FormBorderStyle.FixedToolWindow: guish.FormBorderStyle = FormBorderStyle.FixedToolWindow; guish.MaximizeBox = false; break;
                             default: guish.FormBorderStyle = FormBorderStyle.Sizable; break;
                         }
@@ -86,13 +86,13 @@ namespace Sputnik
                         guish.StartPosition = FormStartPosition.Manual;
                         switch (border)
                         {
-                            case 0: guish.FormBorderStyle = FormBorderStyle.None; break;
-                            case 1: guish.FormBorderStyle = FormBorderStyle.FixedSingle; break;
-                            case 2: guish.FormBorderStyle = FormBorderStyle.Fixed3D; break;
-                            case 3: guish.FormBorderStyle = FormBorderStyle.FixedDialog; break;
-                            case 4: guish.FormBorderStyle = FormBorderStyle.Sizable; break;
-                            case 5: guish.FormBorderStyle = FormBorderStyle.FixedToolWindow; break;
-                            case 6: guish.FormBorderStyle = FormBorderStyle.SizableToolWindow; break;
+                            case (int)FormBorderStyle.None: guish.FormBorderStyle = FormBorderStyle.None; break;
+                            case (int)FormBorderStyle.FixedSingle: guish.FormBorderStyle = FormBorderStyle.FixedSingle; break;
+                            case (int)FormBorderStyle.Fixed3D: guish.FormBorderStyle = FormBorderStyle.Fixed3D; break;
+                            case (int)FormBorderStyle.FixedDialog: guish.FormBorderStyle = FormBorderStyle.FixedDialog; break;
+                            case (int)FormBorderStyle.Sizable: guish.FormBorderStyle = FormBorderStyle.Sizable; break;
+                            case (int)FormBorderStyle.FixedToolWindow: guish.FormBorderStyle = FormBorderStyle.FixedToolWindow; break;
+                            case (int)FormBorderStyle.SizableToolWindow: guish.FormBorderStyle = FormBorderStyle.SizableToolWindow; break;
                             default: guish.FormBorderStyle = FormBorderStyle.Sizable; break;
                         }
                         int screenWidth = Screen.PrimaryScreen.Bounds.Width;

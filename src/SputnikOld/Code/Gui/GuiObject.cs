@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using System.Windows.Forms;
 using Sputnik;
 
@@ -96,8 +95,7 @@ namespace Sputnik
                 MyObjects.Clear();
                 MyObjects = null;
 
-                var lcl = from aLink in LinkCodes select aLink.Value;
-                foreach (var aLink in lcl)
+                foreach (var aLink in LinkCodes.Values)
                 {
                     aLink.Disposed = true;
 
