@@ -96,7 +96,7 @@ namespace Sputnik {
                                 switch (Params.Count) {
                                     case 3: {
                                             string sItem = (string)Params[2].GetSv(paramStack);
-                                            if ((from object item in GOLb.Items.Cast<object>() where item.ToString() == sItem select item).Any()) rs.Sv.SetValueBool(true);
+                                            if ((from object item in GOLb.Items where item.ToString() == sItem select item).Any()) rs.Sv.SetValueBool(true);
                                             else rs.Sv.SetValueBool(false);
                                             return;
                                         }
@@ -112,7 +112,7 @@ namespace Sputnik {
                                 switch (Params.Count) {
                                     case 3: {
                                             string sItem = Params[2].GetSv(paramStack).ToString(false).ToLower();
-                                            if ((from object item in GOLb.Items.Cast<object>() where item.ToString().ToLower() == sItem select item).Any()) rs.Sv.SetValueBool(true);
+                                            if ((from object item in GOLb.Items where item.ToString().ToLower() == sItem select item).Any()) rs.Sv.SetValueBool(true);
                                             else rs.Sv.SetValueBool(false);
                                             return;
                                         }
@@ -269,7 +269,7 @@ namespace Sputnik {
                                                 } else {
                                                     rs.Sv.SetValueInt64((long)GOLb.SelectedIndex);
                                                 }
-                                            } catch { rs.Sv.SetValueInt64((long)-1); }
+                                            } catch { rs.Sv.SetValueInt64(-1); }
                                             return;
                                         }
                                     default: {
@@ -291,7 +291,7 @@ namespace Sputnik {
                                                 } else {
                                                     DotNet.ObjectToSv(rs.Sv, GOLb.SelectedItem);
                                                 }
-                                            } catch { rs.Sv.SetValueInt64((long)-1); }
+                                            } catch { rs.Sv.SetValueInt64(-1); }
                                             return;
                                         }
                                     default: {

@@ -219,11 +219,11 @@ namespace Sputnik
                     { mystack.ThrowException(myToken, StackErrors.ErrWrongNumOfParams, Name + "() [" + attrib + "] requires 3 params"); return; }
                     {
                         var dg = (DataGridView)gui_obj.MyObj;
-                        var ov = Params[2].GetSv(paramStack);
+                        var sv = Params[2].GetSv(paramStack);
 
-                        if (dg.Columns.Contains((string)ov))
+                        if (dg.Columns.Contains((string)sv))
                         {
-                            dg.Columns.Remove((string)ov);
+                            dg.Columns.Remove((string)sv);
                             rs.Sv.SetValueBool(true);
                         }
                         else
